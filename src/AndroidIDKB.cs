@@ -1,0 +1,189 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine.UI;
+
+public class AndroidIDKB : MonoBehaviour {
+
+    public Text AndroidText;
+    public GameObject DownloadingGO;
+
+    public bool FullVersionBool;
+
+    private string android_id;
+
+    public List<string> PlayerPrefStrings = new List<string>();
+
+    public List<GameObject> AllFighters = new List<GameObject>();
+
+    private string PlayerProgress;
+
+    private string successLogin;
+
+    private string PlayerPrefsString;
+    private string PlayerPrefsValue;
+
+    private string successLogin1;
+
+    private int counter;
+
+    private string vergleich;
+
+    private string PlayerDLString;
+
+   void Awake () {
+        AndroidJavaClass UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaObject currentActivity = UnityPlayer.GetStatic<AndroidJavaObject>(
+            "currentActivity");
+        AndroidJavaObject contentResolver = currentActivity.Call<AndroidJavaObject>(
+            "getContentResolver");
+        AndroidJavaClass secure = new AndroidJavaClass(
+            "android.provider.Settings$Secure");
+        android_id = secure.CallStatic<string>(
+            "getString", contentResolver, "android_id");
+
+        // NUR EINMAL ADDEN
+        if (PlayerPrefs.GetInt("FirstTimeUpload") == 0) {
+            FirstTime();
+            PlayerPrefs.SetInt("FirstTimeUpload", 1);
+        } else {
+          DownloadingGO.SetActive(false);
+            for (int i = 0; i < PlayerPrefStrings.Count; i++) {
+                PlayerProgress += PlayerPrefStrings[i] + "/" + PlayerPrefs.GetInt(PlayerPrefStrings[i]) + "/";
+            }
+            Debug.Log("PlayerProgres: " + PlayerProgress);
+            // Upload ---> UPDATETABLE
+
+                WWWForm formD = new WWWForm();
+                    formD.AddField("DeviceID", android_id);
+                    formD.AddField("GameProgress", PlayerProgress);
+
+                    WWW wD = new WWW("http://203.0.113.10/UpdateKB.php", formD);
+
+                StartCoroutine(Update(wD));
+
+            Debug.Log("UpdateTable");
+        }
+
+
+    }
+
+    public void FirstTime() {
+        for (int i = 0; i < PlayerPrefStrings.Count; i++) {
+            PlayerProgress += PlayerPrefStrings[i] + "/" + PlayerPrefs.GetInt(PlayerPrefStrings[i]) + "/";
+        }
+        Debug.Log("PlayerProgres: " + PlayerProgress);
+        // Upload ---> UPDATETABLE
+
+            WWWForm form = new WWWForm();
+                form.AddField("DeviceID", android_id);
+                form.AddField("GameProgress", PlayerProgress);
+
+                WWW w = new WWW("http://203.0.113.10/InsertKB.php", form);
+
+            StartCoroutine(Register(w));
+    }
+
+    IEnumerator Register(WWW w) {
+        yield return w;
+        if (w.error == null) {
+            string vergleich = w.text;
+            Debug.Log(vergleich);
+            if (w.isDone) {
+
+                WWWForm form2 = new WWWForm();
+                    form2.AddField("DeviceID", android_id);
+
+                    WWW w2 = new WWW("http://203.0.113.10/DownloadKB.php", form2);
+
+                    StartCoroutine(DownloadFunc(w2));
+
+                Debug.Log("Downloading");
+            }
+        }
+    }
+
+    IEnumerator Update(WWW w) {
+        yield return w;
+        if (w.error == null) {
+
+        }
+    }
+
+
+    // DOWNLOAD
+
+    IEnumerator DownloadFunc(WWW w2) {
+        yield return w2;
+        if (w2.error == null) {
+            PlayerDLString = w2.text;
+        }
+
+        for (int i = 0; PlayerDLString != null && i < PlayerDLString.Length; i++) {
+            successLogin1 += PlayerDLString[i];
+            if (PlayerDLString[i] == '/') {
+                counter ++;
+                if (counter == 1) {
+                    PlayerPrefsString = successLogin1;
+                    PlayerPrefsString = PlayerPrefsString.Replace("/", string.Empty);
+                }
+                if (counter == 2) {
+                    PlayerPrefsValue = successLogin1;
+                    PlayerPrefsValue = PlayerPrefsValue.Replace("/", string.Empty);
+                    PlayerPrefsValue = PlayerPrefsValue.Replace(PlayerPrefsString, string.Empty);
+                    int ValueInt;
+                    int.TryParse(PlayerPrefsValue, out ValueInt);
+                    Debug.Log(PlayerPrefsString + " " + ValueInt);
+                    if (PlayerPrefStrings.Contains(PlayerPrefsString)) {
+                        PlayerPrefs.SetInt(PlayerPrefsString, ValueInt);
+                    }
+                    counter = 0;
+                    successLogin1 = string.Empty;
+                }
+            }
+
+        }
+
+        if (w2.isDone) {
+            DownloadingGO.SetActive(false);
+            if (FullVersionBool) {
+                int ProVersionInt = PlayerPrefs.GetInt("ProVersionBool");
+                if (ProVersionInt == 0) {
+                    int getGold = PlayerPrefs.GetInt("Gold");
+                    getGold += 100;
+                    PlayerPrefs.SetInt("Gold", getGold);
+                    int ProVersionBoostPool = PlayerPrefs.GetInt("BoostPool");
+                    ProVersionBoostPool += 10;
+                    PlayerPrefs.SetInt("BoostPool", ProVersionBoostPool);
+                    int ProVersionPerks = PlayerPrefs.GetInt("Perks");
+                    ProVersionPerks += 5;
+                    PlayerPrefs.SetInt("Perks", ProVersionPerks);
+                    // Upload !!!!!!!
+
+                    PlayerProgress = string.Empty;
+                    for (int i = 0; i < PlayerPrefStrings.Count; i++) {
+                        PlayerProgress += PlayerPrefStrings[i] + "/" + PlayerPrefs.GetInt(PlayerPrefStrings[i]) + "/";
+                    }
+
+                    Debug.Log("PlayerProgres: " + PlayerProgress);
+
+                    WWWForm form1 = new WWWForm();
+                        form1.AddField("DeviceID", android_id);
+                        form1.AddField("GameProgress", PlayerProgress);
+
+                        WWW w1 = new WWW("http://203.0.113.10/UpdateKB.php", form1);
+
+                    StartCoroutine(Update(w1));
+
+                    Debug.Log("UpdateTable");
+
+                }
+            }
+            else {
+                gameObject.GetComponent<FirstTimeStartGame>().enabled = true;
+            }
+
+        }
+    }
+
+}

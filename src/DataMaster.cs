@@ -1,0 +1,59 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Tracks consecutive days played, using day-of-year numbers stored in PlayerPrefs.
+/// </summary>
+public class DataMaster : MonoBehaviour
+{
+    DateTime currentDate;
+    DateTime oldDate;
+
+    void Start()
+    {
+        // On first run, or after a streak reset, today's day-of-year becomes the streak start.
+        if (PlayerPrefs.GetInt("FirstTimeOnline") == 0)
+        {
+            PlayerPrefs.SetInt("DateOfBeingOnline", System.DateTime.Now.DayOfYear);
+            PlayerPrefs.SetInt("FirstTimeOnline", 1);
+        }
+
+
+        currentDate = System.DateTime.Now;
+        print("currentDate: " + currentDate);
+
+        long temp;
+        long.TryParse(PlayerPrefs.GetString("sysString"), out temp);
+        DateTime oldDate = DateTime.FromBinary(temp);
+        print("oldDate: " + oldDate);
+
+        int TempDayOfTheYear = currentDate.DayOfYear;
+        print("dayOfTheYear: "+ TempDayOfTheYear);
+        // Days elapsed since the streak start. Day-of-year restarts each year, so the difference
+        // can go negative across a new year.
+        int DaysOnlineChange = TempDayOfTheYear - PlayerPrefs.GetInt("DateOfBeingOnline");
+
+        // The streak grows only when the stored count equals the days elapsed, which allows one
+        // increment per day. Example: start day 100 and count 2 on day 102 gives 3. Any mismatch
+        // resets the count and the start day.
+        if (PlayerPrefs.GetInt("DaysOnline") == DaysOnlineChange)
+        {
+            int TempDaysOnline = PlayerPrefs.GetInt("DaysOnline");
+            TempDaysOnline++;
+
+            PlayerPrefs.SetInt("DaysOnline", TempDaysOnline);
+        }
+        else
+        {
+            PlayerPrefs.SetInt("DaysOnline", 0);
+            PlayerPrefs.SetInt("FirstTimeOnline", 0);
+        }
+
+
+    }
+
+    void OnApplicationQuit()
+    {
+
+    }
+}
