@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class LoadLevel : MonoBehaviour {
+    public void LoadLevelFunc(string scene) { }
+}

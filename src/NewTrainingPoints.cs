@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class NewTrainingPoints : MonoBehaviour {
+    public void CalcNewTrainingPoints(int points) { }
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class PlayerSelected : MonoBehaviour {
+    public void PowerFunc(float power, bool player1) { }
+}
