@@ -183,7 +183,7 @@ public class AI : MonoBehaviour {
     }
 
     public void SpecialRandomHits() {
-        if (GetComponent<InputScript>().TotalHits % 15 == 0) {
+        if (GetComponent<InputScript>().TotalHits != 0 && GetComponent<InputScript>().TotalHits % 15 == 0) {
             SpecialKickCounter++;
             if (SpecialKickCounter == 1) {
                 InputScriptPlayer2.SuperJab();
