@@ -140,7 +140,11 @@ public class HealthScript : MonoBehaviour {
     {
         KoLife = 0;
         StartKOBarLife = 0;
-        KOBarAll.SetActive(false);
+        // Practice scenes may hold no KO bar.
+        if (KOBarAll)
+        {
+            KOBarAll.SetActive(false);
+        }
         GetComponent<Animator>().SetBool("TroubleBool", false);
     }
 
@@ -240,6 +244,14 @@ public class HealthScript : MonoBehaviour {
         }
         Debug.Log(name + " KO");
 
+        if (!player1)
+        {
+            koText.FirstKOCameraGO.SetActive(true);
+            koText.KOCamera.SetActive(false);
+            GetComponent<RandomRage>().Reset();
+            GetComponent<MotionPlayer>().KOAnimation();
+        }
+
         if (PlayerPrefs.GetInt("LastScene") == 50)
         {
             GameLogicGO.GetComponent<ChallangeInGame>().ChallangerWinner(player1);
@@ -248,11 +260,7 @@ public class HealthScript : MonoBehaviour {
 
         if (!player1)
         {
-            koText.FirstKOCameraGO.SetActive(true);
-            koText.KOCamera.SetActive(false);
             GameLogicGO.GetComponent<ReplayScript>().FirsCamStart(false);
-            GetComponent<RandomRage>().Reset();
-            GetComponent<MotionPlayer>().KOAnimation();
         }
 
         winner.GetComponent<Animator>().SetBool("VictoryBool", true);
@@ -284,7 +292,7 @@ public class HealthScript : MonoBehaviour {
             GetEnergy(EnergyRecovery * Time.deltaTime);
         }
 
-        if (KOBarAll.activeSelf)
+        if (KOBarAll && KOBarAll.activeSelf)
         {
             KoLife -= Time.deltaTime;
             UpdateBars();
