@@ -9,6 +9,7 @@ public class AndroidID : MonoBehaviour {
     public GameObject DownloadingGO;
 
     public bool FullVersionBool;
+    public string ServerURL;
 
     private string android_id;
     public GameObject SpecialOfferGO;
@@ -61,7 +62,7 @@ public class AndroidID : MonoBehaviour {
                     formD.AddField("DeviceID", android_id);
                     formD.AddField("GameProgress", PlayerProgress);
 
-                    WWW wD = new WWW("http://203.0.113.10/Update.php", formD);
+                    WWW wD = new WWW(ServerURL + "Update.php", formD);
 
                 StartCoroutine(Update(wD));
 
@@ -82,7 +83,7 @@ public class AndroidID : MonoBehaviour {
                 form.AddField("DeviceID", android_id);
                 form.AddField("GameProgress", PlayerProgress);
 
-                WWW w = new WWW("http://203.0.113.10/Insert.php", form);
+                WWW w = new WWW(ServerURL + "Insert.php", form);
 
             StartCoroutine(Register(w));
     }
@@ -97,7 +98,7 @@ public class AndroidID : MonoBehaviour {
                  WWWForm form2 = new WWWForm();
                      form2.AddField("DeviceID", android_id);
 
-                     WWW w2 = new WWW("http://203.0.113.10/Download.php", form2);
+                     WWW w2 = new WWW(ServerURL + "Download.php", form2);
 
                      StartCoroutine(DownloadFunc(w2));
 
@@ -178,7 +179,7 @@ public class AndroidID : MonoBehaviour {
                         form1.AddField("DeviceID", android_id);
                         form1.AddField("GameProgress", PlayerProgress);
 
-                        WWW w1 = new WWW("http://203.0.113.10/Update.php", form1);
+                        WWW w1 = new WWW(ServerURL + "Update.php", form1);
 
                     StartCoroutine(Update(w1));
 

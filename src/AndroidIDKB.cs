@@ -9,6 +9,7 @@ public class AndroidIDKB : MonoBehaviour {
     public GameObject DownloadingGO;
 
     public bool FullVersionBool;
+    public string ServerURL;
 
     private string android_id;
 
@@ -58,7 +59,7 @@ public class AndroidIDKB : MonoBehaviour {
                     formD.AddField("DeviceID", android_id);
                     formD.AddField("GameProgress", PlayerProgress);
 
-                    WWW wD = new WWW("http://203.0.113.10/UpdateKB.php", formD);
+                    WWW wD = new WWW(ServerURL + "UpdateKB.php", formD);
 
                 StartCoroutine(Update(wD));
 
@@ -79,7 +80,7 @@ public class AndroidIDKB : MonoBehaviour {
                 form.AddField("DeviceID", android_id);
                 form.AddField("GameProgress", PlayerProgress);
 
-                WWW w = new WWW("http://203.0.113.10/InsertKB.php", form);
+                WWW w = new WWW(ServerURL + "InsertKB.php", form);
 
             StartCoroutine(Register(w));
     }
@@ -94,7 +95,7 @@ public class AndroidIDKB : MonoBehaviour {
                 WWWForm form2 = new WWWForm();
                     form2.AddField("DeviceID", android_id);
 
-                    WWW w2 = new WWW("http://203.0.113.10/DownloadKB.php", form2);
+                    WWW w2 = new WWW(ServerURL + "DownloadKB.php", form2);
 
                     StartCoroutine(DownloadFunc(w2));
 
@@ -171,7 +172,7 @@ public class AndroidIDKB : MonoBehaviour {
                         form1.AddField("DeviceID", android_id);
                         form1.AddField("GameProgress", PlayerProgress);
 
-                        WWW w1 = new WWW("http://203.0.113.10/UpdateKB.php", form1);
+                        WWW w1 = new WWW(ServerURL + "UpdateKB.php", form1);
 
                     StartCoroutine(Update(w1));
 

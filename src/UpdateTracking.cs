@@ -5,6 +5,8 @@ using UnityEngine.UI;
 
 public class UpdateTracking : MonoBehaviour {
 
+    public string ServerURL;
+
     /// <summary>
     /// Reads every usage counter once, posts them together in one form, and leaves clearing to the
     /// coroutine.
@@ -64,7 +66,7 @@ public class UpdateTracking : MonoBehaviour {
         form.AddField("GYM", GYM);
         form.AddField("Skilltree", Skilltree);
 
-        WWW w = new WWW("http://203.0.113.10/Bigupload.php", form); ;
+        WWW w = new WWW(ServerURL + "Bigupload.php", form); ;
         // The request runs in a coroutine so Awake returns without waiting for the server.
         StartCoroutine(Update(w));
     }
