@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Text.Json;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Jobs 18 and 19 against the server stand-in (stubs/Server), started once on a free
+/// loopback port with the README's command and stopped when the tests end.</summary>
+public class BackupTests : EngineTestBase
+{
+    static readonly string Data = Path.Combine(Path.GetTempPath(), "boxing-server-" + Environment.ProcessId + ".json");
+    static readonly string Url = StartServer();
+    static readonly HttpClient Http = new HttpClient();
+    static readonly string Device = new AndroidJavaClass("android.provider.Settings$Secure").CallStatic<string>("getString", null, "android_id");
+
+    public BackupTests() => File.Delete(Data);
+
+    [Theory, InlineData(false), InlineData(true)]
+    public void Job18_FirstStartRestoresTheBackupLaterStartUpdatesIt(bool kb)
+    {
+        string v = kb ? "KB" : "";
+        Post("Insert" + v, "Gold/70/Perks/3/Hidden/9/");  // this device's backup from an earlier install
+        PlayerPrefs.SetInt("Gold", 5);
+        var (go, dl) = Backup(kb, false);
+        Until(() => !dl.activeSelf);
+        Assert.Equal(70, PlayerPrefs.GetInt("Gold"));
+        Assert.Equal(3, PlayerPrefs.GetInt("Perks"));
+        Assert.False(PlayerPrefs.HasKey("Hidden"));
+        Assert.True(go.GetComponent<FirstTimeStartGame>().enabled);
+        Assert.Equal("", Post(kb ? "Download" : "DownloadKB"));
+
+        PlayerPrefs.SetInt("Gold", 80);
+        EngineHost.Clear();
+        Backup(kb, false);
+        Until(() => Post("Download" + v) == "Gold/80/Perks/3/BoostPool/0/");
+    }
+
+    [Theory, InlineData(false), InlineData(true)]
+    public void FullVersionGetsItsBonusOnceAndUploadsIt(bool kb)
+    {
+        PlayerPrefs.SetInt("Gold", 10);
+        var (go, dl) = Backup(kb, true);
+        Until(() => Post(kb ? "DownloadKB" : "Download") == "Gold/110/Perks/5/BoostPool/10/");
+        Assert.Equal(110, PlayerPrefs.GetInt("Gold"));
+        Assert.False(go.GetComponent<FirstTimeStartGame>().enabled);
+
+        EngineHost.Clear();
+        (_, dl) = Backup(kb, true);
+        Run(0.5);
+        Assert.False(dl.activeSelf);
+        Assert.Equal(110, PlayerPrefs.GetInt("Gold"));
+    }
+
+    [Fact]
+    public void Job19_TapsAreUploadedAddedToTheTotalsAndCleared()
+    {
+        Tap("QuickFight", 2);
+        Tap("Store", 1);
+        Tracking(Url);
+        Until(() => PlayerPrefs.GetInt("QuickFight") == 0);
+        Assert.Equal(0, PlayerPrefs.GetInt("Store"));
+        Tap("QuickFight", 1);
+        EngineHost.Clear();
+        Tracking(Url);
+        Until(() => PlayerPrefs.GetInt("QuickFight") == 0);
+        Assert.Equal(3, Total("QickFight"));
+        Assert.Equal(1, Total("Store"));
+    }
+
+    [Fact]
+    public void CountersAreKeptWhenTheServerIsDownAndSentNextTime()
+    {
+        Tap("Train", 2);
+        Tracking("http://127.0.0.1:" + FreePort() + "/");
+        Run(1);
+        Assert.Equal(2, PlayerPrefs.GetInt("Train"));
+        EngineHost.Clear();
+        Tracking(Url);
+        Until(() => PlayerPrefs.GetInt("Train") == 0);
+        Assert.Equal(2, Total("Train"));
+    }
+
+    static (GameObject, GameObject) Backup(bool kb, bool full)
+    {
+        var dl = new GameObject("Downloading");
+        var go = new GameObject("AndroidID");
+        go.SetActive(false);
+        dynamic id = go.AddComponent(kb ? typeof(AndroidIDKB) : typeof(AndroidID));
+        go.AddComponent<FirstTimeStartGame>().enabled = false;
+        id.DownloadingGO = dl;
+        id.FullVersionBool = full;
+        id.ServerURL = Url;
+        id.PlayerPrefStrings = new List<string> { "Gold", "Perks", "BoostPool" };
+        go.SetActive(true);
+        return (go, dl);
+    }
+
+    static void Tracking(string url)
+    {
+        var go = new GameObject("Tracking");
+        go.SetActive(false);
+        go.AddComponent<UpdateTracking>().ServerURL = url;
+        go.SetActive(true);
+    }
+
+    static void Tap(string key, int times)
+    {
+        var button = new GameObject(key).AddComponent<TrackPlayerScene>();
+        button.ClickedONString = key;
+        for (int i = 0; i < times; i++) button.TrackData();
+    }
+
+    static string Post(string page, string progress = null)
+    {
+        var form = new Dictionary<string, string> { ["DeviceID"] = Device };
+        if (progress != null) form["GameProgress"] = progress;
+        return Http.PostAsync(Url + page + ".php", new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
+    }
+
+    static long Total(string key) => JsonDocument.Parse(File.ReadAllText(Data)).RootElement.GetProperty("Totals").GetProperty(key).GetInt64();
+
+    static void Run(double seconds)
+    {
+        for (var end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(10)) EngineHost.Frame(0.02f);
+    }
+
+    static void Until(Func<bool> done)
+    {
+        for (var end = DateTime.Now.AddSeconds(10); !done(); Thread.Sleep(10))
+        {
+            Assert.True(DateTime.Now < end, "timed out");
+            EngineHost.Frame(0.02f);
+        }
+    }
+
+    static int FreePort()
+    {
+        var l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    static string StartServer()
+    {
+        var root = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "BoxingGame.slnx"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+        int port = FreePort();
+        var server = new Process { StartInfo = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, ArgumentList = { "run", "--project", Path.Combine(root, "stubs/Server"), "--", port.ToString(), Data } } };
+        var up = new ManualResetEventSlim();
+        server.OutputDataReceived += (_, e) => { if (e.Data?.StartsWith("Stand-in") == true) up.Set(); };
+        server.Start();
+        server.BeginOutputReadLine();
+        AppDomain.CurrentDomain.ProcessExit += (_, _) => server.Kill(true);
+        Assert.True(up.Wait(TimeSpan.FromSeconds(120)), "server stand-in did not start");
+        return "http://127.0.0.1:" + port + "/";
+    }
+}
