@@ -10,16 +10,20 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 18 and 19 against the server stand-in (stubs/Server), started once on a free
-/// loopback port with the README's command and stopped when the tests end.</summary>
-public class BackupTests : EngineTestBase
+/// <summary>Jobs 18 and 19 against the server stand-in (stubs/Server), started on a free loopback
+/// port with the README's command before these tests and stopped after them.</summary>
+public class BackupTests : EngineTestBase, IClassFixture<BackupTests.Server>
 {
     static readonly string Data = Path.Combine(Path.GetTempPath(), "boxing-server-" + Environment.ProcessId + ".json");
-    static readonly string Url = StartServer();
+    static string Url;
     static readonly HttpClient Http = new HttpClient();
     static readonly string Device = new AndroidJavaClass("android.provider.Settings$Secure").CallStatic<string>("getString", null, "android_id");
 
-    public BackupTests() => File.Delete(Data);
+    public BackupTests(Server server)
+    {
+        Url = server.Url;
+        File.Delete(Data);
+    }
 
     [Theory, InlineData(false), InlineData(true)]
     public void Job18_FirstStartRestoresTheBackupLaterStartUpdatesIt(bool kb)
@@ -148,18 +152,31 @@ public class BackupTests : EngineTestBase
         return port;
     }
 
-    static string StartServer()
+    public sealed class Server : IDisposable
     {
-        var root = AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(root, "BoxingGame.slnx"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
-        int port = FreePort();
-        var server = new Process { StartInfo = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, ArgumentList = { "run", "--project", Path.Combine(root, "stubs/Server"), "--", port.ToString(), Data } } };
-        var up = new ManualResetEventSlim();
-        server.OutputDataReceived += (_, e) => { if (e.Data?.StartsWith("Stand-in") == true) up.Set(); };
-        server.Start();
-        server.BeginOutputReadLine();
-        AppDomain.CurrentDomain.ProcessExit += (_, _) => server.Kill(true);
-        Assert.True(up.Wait(TimeSpan.FromSeconds(120)), "server stand-in did not start");
-        return "http://127.0.0.1:" + port + "/";
+        readonly Process process;
+        public readonly string Url;
+
+        public Server()
+        {
+            var root = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "BoxingGame.slnx"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+            int port = FreePort();
+            process = new Process { StartInfo = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, ArgumentList = { "run", "--project", Path.Combine(root, "stubs/Server"), "--", port.ToString(), Data } } };
+            var up = new ManualResetEventSlim();
+            process.OutputDataReceived += (_, e) => { if (e.Data?.StartsWith("Stand-in") == true) up.Set(); };
+            process.Start();
+            process.BeginOutputReadLine();
+            Url = "http://127.0.0.1:" + port + "/";
+            if (up.Wait(TimeSpan.FromSeconds(120))) return;
+            Dispose();
+            throw new Exception("server stand-in did not start");
+        }
+
+        public void Dispose()
+        {
+            process.Kill(true);
+            File.Delete(Data);
+        }
     }
 }
