@@ -19,7 +19,7 @@ public class LeaguePlayer : MonoBehaviour
     public Text Player1CountryTxt;
     public Text Player1AgeTxt;
 
-    void Awake()
+    void Start()
     {
         // 1 hides the own-fighter slot when swiping; it becomes 0 once Champion is 1 or
         // CareerStage reaches 79.
@@ -93,7 +93,7 @@ public class LeaguePlayer : MonoBehaviour
     }
 
     /// <summary>
-    /// Marks the league as started, sets it up, then reloads the scene so Awake takes the started
+    /// Marks the league as started, sets it up, then reloads the scene so Start takes the started
     /// branch.
     /// </summary>
     public void LeagueStartedFirstTime()
@@ -235,7 +235,7 @@ public class LeaguePlayer : MonoBehaviour
     PlayerPrefs.GetString("Player1HairColor");
 
       GetComponent<LeagueScript>().YourFighter.GetComponent<CareerFighter>().BeardInt =
-    PlayerPrefs.GetInt("Player1BeardColor");
+    PlayerPrefs.GetInt("Player1Beard");
 
         GetComponent<LeagueScript>().YourFighter.GetComponent<CareerFighter>().MeshInt =
     PlayerPrefs.GetInt("Player1MeshInt");
@@ -254,7 +254,7 @@ public class LeaguePlayer : MonoBehaviour
     PlayerPrefs.GetString("Player1Surname");
 
 
-    // Stored as surname then name with no separator, matching the lookup in Awake.
+    // Stored as surname then name with no separator, matching the lookup in Start.
     PlayerPrefs.SetString("LeaguePlayerName", PlayerPrefs.GetString("Player1Surname") + PlayerPrefs.GetString("Player1Name")); 
         GetComponent<CreatePrefabPlayer>().CreatePlayerFunc(101, true, PlayerPrefs.GetString("Player1Name"));
     }
