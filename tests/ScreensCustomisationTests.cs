@@ -81,7 +81,8 @@ public partial class ScreensTests
         Assert.Equal(new Vector3(5.631531f, 270, 0), body.transform.eulerAngles);
     }
 
-    static string Sequence(IEnumerable<bool> on) => string.Concat(on.Select(b => b ? "1" : "0"));
+    static string Sequence(IEnumerable<bool> on) => Sequence(on, b => b);
+    static string Sequence<T>(IEnumerable<T> items, System.Func<T, bool> on) => string.Concat(items.Select(i => on(i) ? "1" : "0"));
 
     [Fact]
     public void FreshHairAndBeardStartBareAndWrapThroughStyleZero()
