@@ -11,6 +11,7 @@ public partial class ScreensTests
         PlayerPrefs.SetFloat("BodyFat", 70);
         PlayerPrefs.SetInt("Normals", 2);
         PlayerPrefs.SetInt("Tattoos", 5);
+        PlayerPrefs.SetString("Cloth", "Cloth3");
         PlayerPrefs.SetInt("Cloth2", 1);
         PlayerPrefs.SetInt("Cloth3", 1);
         PlayerPrefs.SetInt("HairStyle", 2);
@@ -50,7 +51,7 @@ public partial class ScreensTests
         Assert.Equal((50f, 25f, 100f), (PlayerPrefs.GetFloat("BodyFat"), PlayerPrefs.GetFloat("BodyMuscle"), PlayerPrefs.GetFloat("BodySlim")));
         Assert.Equal((25f, 100f, "BodyNormal2"), (shapes.GetBlendShapeWeight(6), shapes.GetBlendShapeWeight(7), Tex(body, 1, "_NormalMap")));
 
-        Assert.Equal(("Tattoo5", "Cloth1"), (Tex(body, 1, "_Overlay2"), Tex(body, 0)));
+        Assert.Equal(("Tattoo5", "Cloth3"), (Tex(body, 1, "_Overlay2"), Tex(body, 0)));
         Assert.Equal(new[] { "Cloth2", "Cloth3" }, clothes.ClothList);
         var worn = new List<string>();
         foreach (var swap in new System.Action[] { clothes.TattosSwapRight, clothes.TattosSwapLeft, clothes.TattosSwapLeft, clothes.ClothSwapRight, clothes.ClothSwapRight, clothes.ClothSwapLeft })
@@ -58,7 +59,7 @@ public partial class ScreensTests
             swap();
             worn.Add(Tex(body, 1, "_Overlay2") + Tex(body, 0));
         }
-        Assert.Equal(new[] { "Tattoo0Cloth1", "Tattoo5Cloth1", "Tattoo4Cloth1", "Tattoo4Cloth3", "Tattoo4Cloth2", "Tattoo4Cloth3" }, worn);
+        Assert.Equal(new[] { "Tattoo0Cloth3", "Tattoo5Cloth3", "Tattoo4Cloth3", "Tattoo4Cloth3", "Tattoo4Cloth2", "Tattoo4Cloth3" }, worn);
         Assert.Equal((4, "Cloth3"), (PlayerPrefs.GetInt("Tattoos"), PlayerPrefs.GetString("Cloth")));
 
         Assert.Equal("0010", Sequence(hair.HairsList.Select(h => h.activeSelf)));

@@ -80,7 +80,7 @@ public partial class ScreensTests : EngineTestBase, IDisposable
 
     [Theory]
     [InlineData(15, 1000, 20, "Max Power", "80", "400", 2, "Cloth1")]
-    [InlineData(16, 1000, 0, "Max Power", "80", "400", 2, "Cloth1")]
+    [InlineData(16, 1000, 0, "Max Power", "80", "400", 2, "")]
     [InlineData(16, 3, 0, "Rocky Stone", "50", "250", 1, "Cloth4")]
     [InlineData(15, 3, 20, "Rocky Stone", "60", "300", 1, "Cloth4")]
     [InlineData(15, 3, -10, "Rocky Stone", "45", "225", 1, "Cloth4")]
@@ -101,7 +101,7 @@ public partial class ScreensTests : EngineTestBase, IDisposable
         var go = Make("Selection", typeof(CareerSelection), typeof(CreatePrefabPlayer));
         var cs = go.GetComponent<CareerSelection>();
         Wire(cs);
-        cs.Player2Bool = true;
+        bool cpu = cs.Player2Bool = cloth != "";
         cs.Player1Pos.transform.position = new Vector3(2, 1, 5);
         var cp = go.GetComponent<CreatePrefabPlayer>();
         cp.PLayer1Mesh = Make("Mesh1", typeof(SkinnedMeshRenderer));
@@ -114,12 +114,13 @@ public partial class ScreensTests : EngineTestBase, IDisposable
         Assert.Equal((name, life, total), (cs.Player1NameTxt.text, cs.ViewPlayer1Life.text, cs.TotalStrengthPlayer1TxT.text));
         Assert.Equal(new Vector3(2, 1, 5), cs.CurrentPlayer1GO.transform.position);
         Assert.Equal(new Vector3(1.25f, 1.25f, 1.25f), cs.CurrentPlayer1GO.transform.localScale);
-        Assert.Equal(cloth, Tex(cp.PLayer1Mesh, 0));
+        Assert.Equal(cloth == "" ? "Cloth1" : cloth, Tex(cp.PLayer1Mesh, 0));
         Assert.Equal(league == 1000 ? "Tattoo3" : "Tattoo0", Tex(cp.PLayer1Mesh, 1, "_Overlay2"));
         Assert.Equal(league == 1000 ? "BodyNormal1" : "BodyNormal2", Tex(cp.PLayer1Mesh, 1, "_NormalMap"));
         Assert.Equal(new[] { false, false, false }.Select((_, i) => i == hair), cp.Player1Hair.Select(h => h.activeSelf));
         Assert.Equal(Color.blue, Tint(cp.Player1Hair[hair]));
 
+        if (!cpu) { Assert.Equal("", cs.Player2NameTxt.text + Tex(cp.PLayer2Mesh, 0)); return; }
         Assert.Equal(("Ivan Drago", "LandIvan", "Age: 30", "350"), (cs.Player2NameTxt.text, cs.Player2CountryTxt.text, cs.Player2AgeTxt.text, cs.TotalStrengthPlayer2TxT.text));
         Assert.Equal(("Cloth6", "Fat3", "Skin3"), (Tex(cp.PLayer2Mesh, 0), Tex(cp.PLayer2Mesh, 1, "_NormalMap"), Tex(cp.PLayer2Mesh, 1, "_DiffuseBase")));
         Assert.Equal(60, cp.PLayer2Mesh.GetComponent<SkinnedMeshRenderer>().GetBlendShapeWeight(5));
