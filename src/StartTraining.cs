@@ -4,8 +4,8 @@ public class StartTraining : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        // Creates the training fighter from a fixed index of 14.
-        gameObject.GetComponent<CreatePrefabPlayer>().CreatePlayerFunc(14,true,"");
+        // Creates the training fighter as your own fighter (99); TrainingBool keeps it bare.
+        gameObject.GetComponent<CreatePrefabPlayer>().CreatePlayerFunc(99,true,"");
     }
 	
 	// Update is called once per frame
