@@ -58,6 +58,7 @@ public partial class TrainingTests : EngineTestBase
         foreach (var (g, other) in new[] { (p1, p2), (p2, p1) })
         {
             var a = g.GetComponent<Animator>(); a.Play("New State", 1); a.Play("Fight Stance 4", 2); a.Play("NoAttack", 3);
+            g.GetComponent<RandomRage>().enabled = false;
             var h = g.GetComponent<HealthScript>(); h.life = h.StartLife = h.energy = h.StartEnergy = h.MaxEnergyPool = 100; h.KOBarAll = Off("KO");
             var i = g.GetComponent<InputScript>();
             i.Player1Bool = g == p1; i.AIBool = g == p2; i.PlayerAnim = a; i.OtherPlayer = other; i.PlayerMovementGO = pmGO; i.MainCameraGO = cam;
