@@ -1,5 +1,11 @@
 using UnityEngine;
 
+/// <summary>
+/// On a fighter: plays the fall when the fighter is knocked out.
+/// </summary>
 public class MotionPlayer : MonoBehaviour {
-    public void KOAnimation() { }
+    public void KOAnimation()
+    {
+        GetComponent<Animator>().Play("KO", 0);
+    }
 }
