@@ -389,8 +389,8 @@ public class StartScript : MonoBehaviour {
     }
 
     /// <summary>
-    /// The chairs and cameras are skipped when SkipCornerBool is set, and so are the timers that
-    /// would lead back to the main camera.
+    /// The chairs and cameras are skipped when SkipCornerBool is set; then only the timer back to
+    /// the main camera runs.
     /// </summary>
     public void ShowNextRoundQuipment()
     {
@@ -403,7 +403,7 @@ public class StartScript : MonoBehaviour {
             StartOutViewTimerBool = true;
             RedViewTimerBool = true;
         }
-
+        StartNewRoundTimerBool = SkipCornerBool;
     }
 
     /// <summary>
@@ -492,6 +492,7 @@ public class StartScript : MonoBehaviour {
     public void NextRound()
     {
         StartCoroutine(StopFight(2.5f));
+        StartCoroutine(ShowCommercial());
 
         Player1.GetComponent<RandomRage>().Reset();
         Player2.GetComponent<RandomRage>().Reset();
@@ -687,12 +688,12 @@ public class StartScript : MonoBehaviour {
 
     /// <summary>
     /// Break cameras run on timers counted from the break start: the outside view at 7 s, the red
-    /// corner at 10 s, and the main camera 3 s after the red corner.
+    /// corner at 10 s, and the main camera 3 s after the red corner, or after the skipped corner.
     /// </summary>
     void Update () 
     {
 
-        if(!SkipCornerBool)
+        if(!SkipCornerBool || StartNewRoundTimerBool)
         {
             if (StartOutViewTimerBool)
             {
