@@ -15,7 +15,7 @@ public class RoundTimer : MonoBehaviour {
     public float SpeedTime = 1;
     private float timer;
 
-    void Start () {
+    void Awake () {
         RoundsInt = 1;
         timer = 180f;
         RoundsText.text = RoundsInt.ToString();
