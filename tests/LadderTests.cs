@@ -33,7 +33,7 @@ public class LadderTests : EngineTestBase
         logic.AddComponent<TouchScript>();
         Wire(logic.AddComponent<ComboBarsScript>());
         logic.AddComponent<GameSceneADS>();
-        logic.AddComponent<ReplayScript>();
+        logic.AddComponent<ReplayScript>().FirstCamGO = Make("FirstCam");
         Wire(logic.AddComponent<SkipScript>());
         var cp = logic.AddComponent<CreatePrefabPlayer>();
         cp.PLayer2Mesh = Make("Player2Mesh", typeof(SkinnedMeshRenderer));
