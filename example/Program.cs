@@ -2,7 +2,8 @@
 // builds the fight scene with the game's classes and the values a scene holds, advances frames,
 // plays player 1 through KeyInputScript and the buttons a player clicks, fires the punch clips'
 // animation events and the hands' contacts, and prints what happens. No game logic of its own.
-//   dotnet run --project example [ko|decision|both] [seed]
+//   dotnet run --project example [ko|decision|both] [rounds] [seed]
+// rounds: the match length the fight scene holds (RoundTimer.MaxRounds), 3 by default.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,8 +18,10 @@ static class Program
     static StartScript start;
     static Clip clip1, clip2;
     static float now, metAt, fightTime, nextStatus;
-    static int rounds;
-    static bool detail;
+    static int rounds, maxRounds;
+    static bool ko;
+    // Every punch is printed in the first minute of the all-out fight, later only the notable ones.
+    static bool detail => ko && fightTime < 60;
     static readonly Dictionary<string, bool> shown = new Dictionary<string, bool>();
     static string lastSound;
     static int lastCount;
@@ -26,7 +29,8 @@ static class Program
     static void Main(string[] args)
     {
         string mode = args.Length > 0 ? args[0] : "both";
-        int seed = args.Length > 1 ? int.Parse(args[1]) : 7;
+        maxRounds = args.Length > 1 ? int.Parse(args[1]) : 3;
+        int seed = args.Length > 2 ? int.Parse(args[2]) : 7;
         EngineHost.LogHandler = OnLog;
         if (mode != "decision") Play(true, seed);
         if (mode != "ko") Play(false, seed);
@@ -38,7 +42,7 @@ static class Program
     {
         EngineHost.Clear();
         scene.Clear(); shown.Clear();
-        now = 0; rounds = 1; metAt = -1; fightTime = 0; nextStatus = 0; lastSound = null; detail = ko;
+        now = 0; rounds = 1; metAt = -1; fightTime = 0; nextStatus = 0; lastSound = null; Program.ko = ko;
         UnityEngine.Random.InitState(seed);
         PlayerPrefs.SetInt("LastScene", 1); // the quick fight menu's value
         Console.WriteLine(ko ? "=== Quick fight (intro shown)" : "=== Quick fight (intro skipped), guard up");
@@ -59,8 +63,9 @@ static class Program
                 fightTime += 0.02f;
                 if (ko)
                 {
-                    // Guard held for the first seconds; later a spell of standing still until the
-                    // AI knocks player 1 down; otherwise punches, combos and super punches.
+                    // Guard held for the first seconds, then punches, combos and super punches as
+                    // they come; from round 2, if player 1 has not been down yet, a spell of
+                    // standing still until the AI knocks them down.
                     if (fightTime < 0.03f) Input.PressKey(KeyCode.RightShift);
                     if (fightTime > 4f && fightTime < 4.03f) Input.ReleaseKey(KeyCode.RightShift);
                     bool still = rounds > 1 && p1.GetComponent<HealthScript>().KnockDowns == 0;
@@ -85,12 +90,11 @@ static class Program
             Watch();
             if (p1.GetComponent<Animator>().GetBool("VictoryBool") || p2.GetComponent<Animator>().GetBool("VictoryBool"))
             {
-                EngineHost.Run(2f);
                 Say((p1.GetComponent<Animator>().GetBool("VictoryBool") ? "Player 1" : "Player 2") + " wins; FightWon = " + PlayerPrefs.GetInt("FightWon"));
                 return;
             }
         }
-        Say("no result after " + (int)(now / 60) + " minutes (the round clock or the round points are not in place)");
+        Say("no result after " + (int)(now / 60) + " minutes");
     }
 
     // The combo (image shown) or super punch (button on) key that is ready, if any.
@@ -114,17 +118,13 @@ static class Program
     // What the screen shows, printed when it changes.
     static void Watch()
     {
-        foreach (var name in new[] { "FirstStartCamBigArena", "RedCornerStart", "BlueCornerStart", "MainCamera", "NextRoundCam", "BlueCornerCam", "RedCornerCam", "KOCamera", "FirstKOCamera", "RoundPoints", "CornerMiniGame", "KOBarBorder1", "KOBarBorder2" })
+        foreach (var name in new[] { "FirstStartCamBigArena", "RedCornerStart", "BlueCornerStart", "MainCamera", "NextRoundCam", "BlueCornerCam", "RedCornerCam", "KOCamera", "FirstCam", "RoundPoints", "CornerMiniGame", "KOBarBorder1", "KOBarBorder2" })
         {
             bool on = scene[name].activeSelf;
             if (on && !shown.GetValueOrDefault(name)) { Say("shows " + name); if (name == "NextRoundCam") rounds++; }
             if (!on && shown.GetValueOrDefault(name) && name.StartsWith("KOBar")) Say("hides " + name);
             shown[name] = on;
         }
-        if (scene["RoundPoints"].activeSelf && !shown.GetValueOrDefault("points"))
-            foreach (var f in typeof(RoundPoints).GetFields().Where(f => f.FieldType == typeof(Text)))
-                if (f.GetValue(logic.GetComponent<RoundPoints>()) is Text t && t.text != "") Say("  " + f.Name + ": " + t.text);
-        shown["points"] = scene["RoundPoints"].activeSelf;
         Flag("walk-in", start.MoveBool && start.StartGameBool && !start.StopBool, "the fighters walk in");
         if (Flag("meet", start.StopBool && start.StartGameBool, "the fighters meet")) metAt = now;
         if (Flag("control", p1.GetComponent<InputScript>().enabled, "control enabled") && metAt >= 0) { Say($"  ({now - metAt:0.00} s after they met)"); metAt = -1; }
@@ -136,7 +136,7 @@ static class Program
         lastCount = count;
         if (p1.GetComponent<InputScript>().enabled && now >= nextStatus)
         {
-            nextStatus = now + (detail && fightTime < 90 ? 10 : 60);
+            nextStatus = now + (detail ? 10 : 60);
             Say($"clock {scene["RoundTimerText"].GetComponent<Text>().text} round {logic.GetComponent<RoundTimer>().RoundsInt} | " + Status(p1) + " | " + Status(p2));
         }
     }
@@ -255,11 +255,11 @@ static class Program
 
     static void Build()
     {
-        logic = Obj("GameLogic");
+        logic = Obj("GameLogic", false);
         start = logic.AddComponent<StartScript>();
         foreach (var t in new[] { typeof(SkipScript), typeof(PlayerMovement), typeof(TouchScript), typeof(KeyInputScript), typeof(ComboBarsScript), typeof(GameSceneADS), typeof(UnityTestAd1), typeof(RoundTimer), typeof(RoundPoints), typeof(ReplayScript), typeof(Slowmotion) })
             logic.AddComponent(t);
-        foreach (var n in new[] { "FirstStartCamBigArena", "FirstStartCamSmallArena", "FirstStartCamMediumArena", "RedCornerStart", "BlueCornerStart", "MainCamera", "NextRoundCam", "RedCornerCam", "BlueCornerCam", "RedChair", "BlueChair", "Woman", "PowerUpBtn", "RoundPoints", "KOBarBorder1", "KOBarBorder2", "KOCamera", "FirstKOCamera", "KOEyeClose" })
+        foreach (var n in new[] { "FirstStartCamBigArena", "FirstStartCamSmallArena", "FirstStartCamMediumArena", "RedCornerStart", "BlueCornerStart", "MainCamera", "NextRoundCam", "RedCornerCam", "BlueCornerCam", "RedChair", "BlueChair", "Woman", "PowerUpBtn", "RoundPoints", "KOBarBorder1", "KOBarBorder2", "KOCamera", "FirstCam", "KOEyeClose" })
             Obj(n, false);
         foreach (var n in new[] { "GroundLights", "Coach", "BigPlayerBorder", "SuperPunchBorder", "RingPositions", "SkipBtn" })
             Obj(n);
@@ -311,6 +311,7 @@ static class Program
         var combos = logic.GetComponent<ComboBarsScript>();
         combos.ComboBtn1 = i1.ComboBtn1; combos.ComboBtn2 = i1.ComboBtn2; combos.ComboBtn3 = i1.ComboBtn3; combos.ComboBarGO = i1.ComboBar.gameObject;
         logic.GetComponent<RoundTimer>().enabled = false;
+        logic.GetComponent<RoundTimer>().MaxRounds = maxRounds;
 
         var ai = p2.AddComponent<AI>();
         ai.InputScriptPlayer2 = p2.GetComponent<InputScript>(); ai.PlayerMovementGO = logic; ai.Player1 = p1;
@@ -328,7 +329,7 @@ static class Program
         var kot = koText.AddComponent<KOText>();
         kot.KoImageText = Bar("KOImage", 100); kot.KOSprites = Enumerable.Range(1, 10).Select(n => new Sprite { name = n.ToString() }).ToArray();
         kot.KoCounterSound = new AudioClip { name = "KoCounter" }; kot.GameLogicGO = logic;
-        kot.KOCamera = scene["KOCamera"]; kot.MainCamera = scene["MainCamera"]; kot.FirstKOCameraGO = scene["FirstKOCamera"];
+        kot.KOCamera = scene["KOCamera"]; kot.MainCamera = scene["MainCamera"]; kot.FirstKOCameraGO = scene["FirstCam"];
         kot.KOEyeCloseImg = scene["KOEyeClose"]; kot.Player1GO = p1; kot.Player2GO = p2; kot.MiniBarGO = miniGame;
 
         foreach (var f in new[] { p1, p2 })
@@ -349,7 +350,7 @@ static class Program
         // holds, by its field's name, or a fresh object.
         foreach (var c in new Component[] { logic.GetComponent<RoundTimer>(), logic.GetComponent<RoundPoints>(), logic.GetComponent<ReplayScript>(), p1.GetComponent<MotionPlayer>(), p2.GetComponent<MotionPlayer>() })
             Wire(c);
-        if (!scene.ContainsKey("RoundTimerText")) Obj("RoundTimerText").AddComponent<Text>();
+        logic.SetActive(true);
         p1.SetActive(true);
         p2.SetActive(true);
         clip1 = new Clip(p1, p2);

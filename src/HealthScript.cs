@@ -40,6 +40,7 @@ public class HealthScript : MonoBehaviour {
     // The part of StartLife a fighter has after getting up.
     public float GetUpLife = 0.3f;
 
+    // Down and being counted; knockdowns in this fight.
     public bool KnockDownBool;
     public int KnockDowns;
 
@@ -65,14 +66,10 @@ public class HealthScript : MonoBehaviour {
     /// <summary>
     /// Adds (recovery) or takes (damage) life, up to StartLife. Reaction 1-4 is a head hit (left,
     /// right, up, front), whose damage adds to the cuts; 5 a body hit or a blocked punch; 0
-    /// recovery. Life running out knocks the fighter down, except in practice.
+    /// recovery. Damage that takes the last life knocks the fighter down, except in practice.
     /// </summary>
     public void GetLife(float amount, int reaction)
     {
-        if (KnockDownBool)
-        {
-            return;
-        }
         life += amount;
         if (life > StartLife)
         {
@@ -89,7 +86,7 @@ public class HealthScript : MonoBehaviour {
         if (life <= 0)
         {
             life = 0;
-            if (!PracticeBool)
+            if (amount < 0 && !KnockDownBool && !PracticeBool)
             {
                 KnockDown();
             }
@@ -224,8 +221,8 @@ public class HealthScript : MonoBehaviour {
     /// <summary>
     /// The count reached its end: a KO. For player 1 KOText.ResetAndKO has already run; for the
     /// opponent the same end runs here. In the ladder (LastScene 50) the KO goes to
-    /// ChallangeInGame; otherwise the winner gets the victory pose and sound, and FightWon holds
-    /// the result (1 when player 1 won).
+    /// ChallangeInGame; otherwise to the replay (ReplayScript.FirsCamStart), which gives the winner
+    /// the victory pose and sound and saves FightWon (1 when player 1 won).
     /// </summary>
     void KnockOut()
     {
@@ -234,8 +231,8 @@ public class HealthScript : MonoBehaviour {
             return;
         }
         SendKoOnce = true;
+        KnockDownBool = false;
         bool player1 = GetComponent<InputScript>().Player1Bool;
-        GameObject winner = GetComponent<InputScript>().OtherPlayer;
         KOText koText = KOTextGO.GetComponent<KOText>();
         koText.KOCounterSoundStop();
         if (MiniGameGO)
@@ -258,14 +255,11 @@ public class HealthScript : MonoBehaviour {
             return;
         }
 
+        // The replay gives the winner the victory pose and sound and saves FightWon.
         if (!player1)
         {
             GameLogicGO.GetComponent<ReplayScript>().FirsCamStart(false);
         }
-
-        winner.GetComponent<Animator>().SetBool("VictoryBool", true);
-        GameLogicGO.GetComponent<StartScript>().SoundsGO.GetComponent<Sounds>().WinSoundFunc();
-        PlayerPrefs.SetInt("FightWon", player1 ? 0 : 1);
         Debug.Log((player1 ? "Player 2" : "Player 1") + " wins by KO");
     }
 

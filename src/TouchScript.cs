@@ -2,9 +2,11 @@ using UnityEngine;
 
 /// <summary>
 /// Touch control of a fight, the touch twin of KeyInputScript: player 1's touch becomes the same
-/// InputScript calls the keys make. A tap throws a jab, a sideways swipe a hook, an upward swipe an
-/// uppercut; a touch starting on the upper half of the screen aims at the head, on the lower half
-/// at the body; left and right hands alternate. A touch held still blocks until it is lifted.
+/// InputScript calls the keys make, with the gestures the tutorial teaches (TouchTutorial). A tap
+/// throws a jab, a sideways swipe a hook, an upward swipe an uppercut; a touch starting on the upper
+/// half of the screen aims at the head, on the lower half at the body; left and right hands
+/// alternate. A downward swipe is the big step backward. A touch held still blocks until it is
+/// lifted.
 /// It acts only while enabled (StartScript, Sparring, TrainingScript and TutorialScript switch it).
 /// </summary>
 public class TouchScript : MonoBehaviour {
@@ -14,7 +16,7 @@ public class TouchScript : MonoBehaviour {
     // Shorter moves than this (pixels) count as a tap; a still touch held longer than
     // BlockTime (seconds) is a block.
     public float SwipeLength = 50f;
-    public float BlockTime = 0.3f;
+    public float BlockTime = 0.5f;
 
     private Vector2 StartPos;
     private float HoldTimer;
@@ -63,18 +65,24 @@ public class TouchScript : MonoBehaviour {
     void Punch(Vector2 start, Vector2 end)
     {
         Vector2 swipe = end - start;
+        bool swiped = swipe.magnitude >= SwipeLength;
+        InputScript input = Player1GO.GetComponent<InputScript>();
+        if (swiped && swipe.y < 0 && Mathf.Abs(swipe.y) >= Mathf.Abs(swipe.x))
+        {
+            input.StartBigStepBackward();
+            return;
+        }
+
         bool head = start.y >= Screen.height / 2f;
         // One counter for all punches, as with the keys.
         HitCounter++;
         bool left = HitCounter % 2 != 0;
-        InputScript input = Player1GO.GetComponent<InputScript>();
-
-        if (swipe.magnitude >= SwipeLength && Mathf.Abs(swipe.x) > Mathf.Abs(swipe.y))
+        if (swiped && Mathf.Abs(swipe.x) > Mathf.Abs(swipe.y))
         {
             if (head) { if (left) input.LeftHook(); else input.RightHook(); }
             else { if (left) input.LeftHookBody(); else input.RightHookBody(); }
         }
-        else if (swipe.magnitude >= SwipeLength && swipe.y > 0)
+        else if (swiped)
         {
             if (head) { if (left) input.LeftUppercut(); else input.RightUppercut(); }
             else { if (left) input.LeftUppercutBody(); else input.RightUppercutBody(); }

@@ -78,6 +78,7 @@ public class MatchTests : EngineTestBase
         UnityEngine.Random.InitState(1);
         PlayerPrefs.SetInt("LastScene", 1);
         logic = new GameObject("GameLogic");
+        logic.SetActive(false);
         var start = logic.AddComponent<StartScript>();
         var sounds = Make("Sounds", typeof(AudioSource), typeof(Sounds));
         start.SoundGo = start.SoundsGO = sounds;
@@ -139,6 +140,7 @@ public class MatchTests : EngineTestBase
         p1.GetComponent<HealthScript>().MiniGameGO = mini;
         p1.transform.position = new Vector3(3.14f, 1, 3.2f);
         p2.transform.position = new Vector3(-3.14f, 1, -3.2f);
+        logic.SetActive(true);
         p1.SetActive(true);
         p2.SetActive(true);
         i1 = p1.GetComponent<InputScript>(); i2 = p2.GetComponent<InputScript>();
@@ -258,14 +260,14 @@ public class MatchTests : EngineTestBase
         Assert.Equal(3, anim.GetInteger("Attack"));
 
         Touches(T(TouchPhase.Began, 100, 100));
-        for (int n = 0; n < 20; n++) Touches(T(TouchPhase.Stationary, 100, 100));
+        for (int n = 0; n < 30; n++) Touches(T(TouchPhase.Stationary, 100, 100));
         Assert.Equal(100, i2.EnemyBlockChance);
         Touches(T(TouchPhase.Ended, 100, 100));
         Assert.Equal(0, i2.EnemyBlockChance);
 
         logic.GetComponent<StartScript>().DisableInputScript();
         Touches(T(TouchPhase.Began, 100, 100));
-        for (int n = 0; n < 20; n++) Touches(T(TouchPhase.Stationary, 100, 100));
+        for (int n = 0; n < 30; n++) Touches(T(TouchPhase.Stationary, 100, 100));
         Assert.Equal(0, i2.EnemyBlockChance);
     }
 
