@@ -226,12 +226,12 @@ public class HealthScript : MonoBehaviour {
     /// </summary>
     void KnockOut()
     {
+        KnockDownBool = false;
         if (SendKoOnce)
         {
             return;
         }
         SendKoOnce = true;
-        KnockDownBool = false;
         bool player1 = GetComponent<InputScript>().Player1Bool;
         KOText koText = KOTextGO.GetComponent<KOText>();
         koText.KOCounterSoundStop();
