@@ -7,7 +7,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -346,27 +345,17 @@ static class Program
             }
             f.GetComponent<InputScript>().OtherPlayer = other;
         }
-        // The other match classes (round clock, points, replay, KO fall): each reference the scene
-        // holds, by its field's name, or a fresh object.
-        foreach (var c in new Component[] { logic.GetComponent<RoundTimer>(), logic.GetComponent<RoundPoints>(), logic.GetComponent<ReplayScript>(), p1.GetComponent<MotionPlayer>(), p2.GetComponent<MotionPlayer>() })
-            Wire(c);
+        var timer = logic.GetComponent<RoundTimer>();
+        timer.RoundTimerText = Obj("RoundTimerText").AddComponent<Text>(); timer.RoundsText = Obj("RoundsText").AddComponent<Text>();
+        var points = logic.GetComponent<RoundPoints>();
+        points.RoundPointsPlayer1Text = Obj("RoundPointsPlayer1").AddComponent<Text>(); points.RoundPointsPlayer2Text = Obj("RoundPointsPlayer2").AddComponent<Text>();
+        points.TotalPointsPlayer1Text = Obj("TotalPointsPlayer1").AddComponent<Text>(); points.TotalPointsPlayer2Text = Obj("TotalPointsPlayer2").AddComponent<Text>();
+        logic.GetComponent<ReplayScript>().FirstCamGO = scene["FirstCam"];
         logic.SetActive(true);
         p1.SetActive(true);
         p2.SetActive(true);
         clip1 = new Clip(p1, p2);
         clip2 = new Clip(p2, p1);
-    }
-
-    static void Wire(Component c)
-    {
-        foreach (var f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
-        {
-            bool go = f.FieldType == typeof(GameObject), comp = typeof(Component).IsAssignableFrom(f.FieldType);
-            if (!(go || comp) || f.GetValue(c) is UnityEngine.Object o && o) continue;
-            string n = f.Name.EndsWith("GO") || f.Name.EndsWith("Go") ? f.Name[..^2] : f.Name;
-            var obj = scene.GetValueOrDefault(n) ?? scene.GetValueOrDefault(f.Name) ?? Obj(f.Name);
-            f.SetValue(c, go ? obj : obj.GetComponent(f.FieldType) ?? obj.AddComponent(f.FieldType));
-        }
     }
 
     static GameObject Fighter(string name, string tag, bool player1)
