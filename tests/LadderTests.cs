@@ -5,7 +5,7 @@ using Xunit;
 
 public class LadderTests : EngineTestBase
 {
-    GameObject logic, p1, p2;
+    GameObject logic, p1, p2, ko;
     ChallangeInGame ch;
 
     // The ladder's fight scene (LastScene 50) as the host loads it. Both ladders hold CareerFighters
@@ -17,12 +17,24 @@ public class LadderTests : EngineTestBase
         Random.InitState(7);
         logic = new GameObject("GameLogic");
         logic.SetActive(false);
+        ko = new GameObject("KOText");
+        ko.SetActive(false);
+        ko.AddComponent<AudioSource>();
+        var kot = ko.AddComponent<KOText>();
         p1 = Fighter("Player1", true);
         p2 = Fighter("Player2", false);
         p1.GetComponent<InputScript>().OtherPlayer = p2;
         p2.GetComponent<InputScript>().OtherPlayer = p1;
         p1.SetActive(true);
         p2.SetActive(true);
+        kot.GameLogicGO = logic;
+        kot.Player1GO = p1;
+        kot.Player2GO = p2;
+        kot.KOSprites = new Sprite[10];
+        kot.FirstKOCameraGO = new GameObject("FirstCam");
+        Wire(kot);
+        kot.KOCamera.SetActive(false);
+        kot.FirstKOCameraGO.SetActive(false);
         var sound = Make("Sounds", typeof(AudioSource), typeof(Sounds));
 
         Wire(logic.AddComponent<RoundTimer>());
@@ -33,7 +45,7 @@ public class LadderTests : EngineTestBase
         logic.AddComponent<TouchScript>();
         Wire(logic.AddComponent<ComboBarsScript>());
         logic.AddComponent<GameSceneADS>();
-        logic.AddComponent<ReplayScript>().FirstCamGO = Make("FirstCam");
+        logic.AddComponent<ReplayScript>().FirstCamGO = kot.FirstKOCameraGO;
         Wire(logic.AddComponent<SkipScript>());
         var cp = logic.AddComponent<CreatePrefabPlayer>();
         cp.PLayer2Mesh = Make("Player2Mesh", typeof(SkinnedMeshRenderer));
@@ -52,6 +64,7 @@ public class LadderTests : EngineTestBase
         ss.RoundTimer = ss.GameLogicGO = logic;
         ss.SoundGo = ss.SoundsGO = sound;
         ss.StartGameBool = true;
+        ss.MainCamera = kot.MainCamera;
         Wire(ss);
         logic.SetActive(true);
         Frames(1);
@@ -70,8 +83,13 @@ public class LadderTests : EngineTestBase
         input.ComboBar = new GameObject("ComboBar").AddComponent<Image>();
         input.SuperPunchBar = new GameObject("SuperPunchBar").AddComponent<Image>();
         input.enabled = false;
-        Wire(go.AddComponent<HealthScript>());
+        var h = go.AddComponent<HealthScript>();
+        h.StartLife = 6500;
+        h.GameLogicGO = logic;
+        h.KOTextGO = ko;
+        Wire(h);
         go.AddComponent<RandomRage>();
+        go.AddComponent<MotionPlayer>();
         if (!player1) go.AddComponent<AI>().enabled = false;
         return go;
     }
@@ -119,16 +137,12 @@ public class LadderTests : EngineTestBase
         return new[] { s.EasyFighters, s.MediumFighters, s.HardFighters, s.LegendaryFighters }[Tier(stage)];
     }
 
-    // The KO as HealthScript reports it; returns the opponent the saved index names for the stage.
-    string KnockOut(int stage)
-    {
-        string next = TierList(stage)[PlayerPrefs.GetInt("StandUpChallangeStage" + stage)].name;
-        ch.ChallangerWinner(false);
-        return next;
-    }
+    // The opponent's index the saved keys name for the stage.
+    string Next(int stage) => TierList(stage)[PlayerPrefs.GetInt("StandUpChallangeStage" + stage)].name;
 
-    // Job 7: two KOs take a ladder fight into its third stage, each next opponent dressed, given
-    // its stats and fresh life, and walked in again until the bell.
+    // Job 7: a ladder fight: each bout's opponent knocked out (a head hit as InputScript lands it,
+    // KOText's count to its end, HealthScript's KO into ChallangerWinner) brings the next opponent,
+    // dressed, with its stats and fresh life, walked in again until the bell: into the third stage.
     [Fact]
     public void KnockoutsTakeTheLadderFightToTheThirdStage()
     {
@@ -136,10 +150,20 @@ public class LadderTests : EngineTestBase
         var ss = logic.GetComponent<StartScript>();
         var input = p2.GetComponent<InputScript>();
         var health = p2.GetComponent<HealthScript>();
-        for (int stage = 1; stage <= 2; stage++)
+        var kot = ko.GetComponent<KOText>();
+        for (int stage = 1; ; stage++)
         {
+            for (int i = 0; i < 300 && !input.enabled; i++) Frames(1);
+            Assert.True(input.enabled && p2.GetComponent<AI>().enabled && p1.GetComponent<InputScript>().enabled);
+            Assert.True(Vector3.Distance(p1.transform.position, p2.transform.position) < 1.375f);
+            Assert.True(ss.MainCamera.activeSelf && !kot.KOCamera.activeSelf && !kot.FirstKOCameraGO.activeSelf && !ko.activeSelf);
             Assert.Equal(stage.ToString(), ch.StageText.text);
-            string next = KnockOut(stage);
+            if (stage == 3) break;
+
+            string next = Next(stage);
+            health.GetLife(-7000, 4);
+            Assert.True(ko.activeSelf && !input.enabled);
+            for (int i = 0; i < 600 && ch.StageText.text == stage.ToString(); i++) Frames(1);
             float stat = 25 * (Tier(stage) + 1);
             Assert.Equal((stage + 1).ToString(), ch.StageText.text);
             Assert.Equal(next, PlayerPrefs.GetString("EnemyName"));
@@ -148,13 +172,8 @@ public class LadderTests : EngineTestBase
             Assert.Equal(stat, input.AttackDamageList[0]);
             Assert.Equal(stat, input.DodgeChance);
             Assert.Equal(100 + stat, health.MaxEnergyPool);
-            Assert.Equal(6500, health.StartLife);
-            Assert.True(health.enabled);
-            Assert.Equal(ss.StartPosPlayer2, p2.transform.position);
-            Assert.False(input.enabled);
-            for (int i = 0; i < 300 && !input.enabled; i++) Frames(1);
-            Assert.True(input.enabled && p2.GetComponent<AI>().enabled && p1.GetComponent<InputScript>().enabled);
-            Assert.True(Vector3.Distance(p1.transform.position, p2.transform.position) < 1.375f);
+            Assert.Equal(6500, health.life);
+            Assert.False(health.SendKoOnce || health.KnockDownBool || input.enabled);
         }
     }
 
@@ -168,7 +187,8 @@ public class LadderTests : EngineTestBase
         string next = null;
         for (int stage = 1; stage <= 9; stage++)
         {
-            next = KnockOut(stage);
+            next = Next(stage);
+            ch.ChallangerWinner(false);
             Assert.Equal(next, PlayerPrefs.GetString("EnemyName"));
         }
         for (int stage = 1; stage <= 9; stage++) Assert.Empty(TierList(stage));
