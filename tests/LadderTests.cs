@@ -137,7 +137,7 @@ public class LadderTests : EngineTestBase
         return new[] { s.EasyFighters, s.MediumFighters, s.HardFighters, s.LegendaryFighters }[Tier(stage)];
     }
 
-    // The opponent's index the saved keys name for the stage.
+    // The opponent the saved index names for the stage.
     string Next(int stage) => TierList(stage)[PlayerPrefs.GetInt("StandUpChallangeStage" + stage)].name;
 
     // Job 7: a ladder fight: each bout's opponent knocked out (a head hit as InputScript lands it,
