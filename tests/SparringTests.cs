@@ -24,36 +24,44 @@ public partial class TrainingTests
         return sp;
     }
 
+    /// <summary>The host plays the punch clip f began: cost, counter cue, direction, the punch arming
+    /// a hand, the hands touching the other's head or body, a frame, the clip's end.</summary>
+    void Clip(GameObject f)
+    {
+        int c = f.GetComponent<Animator>().GetInteger("Attack");
+        if (c == 0) return;
+        bool body = c > 6 && c < 13;
+        var i = f.GetComponent<InputScript>();
+        f.SendMessage("PunchEnergy"); f.SendMessage("SendAttack"); f.SendMessage("ResetPassivKO", body ? 6 : 2);
+        f.SendMessage(body ? "BodyPunchFunc" : "HeadPunchFunc", c > 12 || (c - 1) % 6 < 3 ? 1 : 0);
+        var target = parts[(f == p1 ? 2 : 0) + (body ? 1 : 0)].GetComponent<Collider>();
+        i.LeftHandCollider.SendMessage("OnTriggerEnter", target); i.RightHandCollider.SendMessage("OnTriggerEnter", target);
+        Frames(1);
+        f.SendMessage("CancleAttack");
+    }
+
     [Fact]
     public void SparringDrillRunsTheClockToZeroAndAwardsOnePointPerSixHits()
     {
+        UnityEngine.Random.InitState(1);
         PlayerPrefs.SetInt("Training", 1);
         var sp = SparringScene();
         Assert.True(logic.GetComponent<TouchScript>().enabled);
         Assert.Equal("0:59", sp.RoundTimerText.text);
         var i1 = p1.GetComponent<InputScript>();
-        int landed = 0; bool aiPunched = false;
         for (int s = 0; s < 62; s++)
         {
-            // A jab a second as the touch throws it; its clip's event arms the hand, whose contact
-            // with the head (HitDetector) sets HeadBool.
-            if (s < 20) i1.LeftJab();
-            if (p1.GetComponent<Animator>().GetInteger("Attack") != 0)
-            {
-                p1.SendMessage("HeadPunchFunc", 1); i1.HeadBool = true; landed++;
-            }
-            Frames(1, 0.1f);
-            p1.SendMessage("CancleAttack");
-            if (p2.GetComponent<Animator>().GetInteger("Attack") != 0) { aiPunched = true; p2.SendMessage("CancleAttack"); }
-            Frames(9, 0.1f);
+            // A tap on the upper half (a jab) a second for 20 s; each punch begun plays its clip.
+            if (s < 20) { Touch(TouchPhase.Began, 600); Touch(TouchPhase.Ended, 600); }
+            for (int k = 0; k < 10; k++) { Clip(p1); Clip(p2); Frames(1, 0.1f); }
         }
-        Assert.True(aiPunched);
-        Assert.True(landed >= 12);
-        Assert.Equal(landed, i1.TotalHits);
+        // Practice: the AI's punches take player 1's life without a knockdown.
+        Assert.True(p2.GetComponent<InputScript>().TotalHits > 0 && p1.GetComponent<HealthScript>().life < 100);
+        Assert.InRange(i1.TotalHits, 12, 20);
         Assert.Equal("0:00", sp.RoundTimerText.text);
         Assert.Equal(0, Time.timeScale);
-        Assert.Equal("x" + landed / 6 + " Abillity Points!", sp.ShowTrainingResultsText.text);
-        Assert.Equal(1 + landed / 6, PlayerPrefs.GetInt("Training"));
+        Assert.Equal("x" + i1.TotalHits / 6 + " Abillity Points!", sp.ShowTrainingResultsText.text);
+        Assert.Equal(1 + i1.TotalHits / 6, PlayerPrefs.GetInt("Training"));
         Assert.False(logic.GetComponent<TouchScript>().enabled);
         ts.StartSparringTraining();
         Assert.True(ts.AllreadyTrainedGO.activeSelf);

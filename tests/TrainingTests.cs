@@ -17,7 +17,7 @@ public partial class TrainingTests : EngineTestBase
     }
     static GameObject Btn(string n) => Make(n, typeof(Image), typeof(Button));
 
-    TrainingScript ts; TraingMiniGame mg; SliderCollider sc; GameObject ges, logic, p1, p2;
+    TrainingScript ts; TraingMiniGame mg; SliderCollider sc; GameObject ges, logic, p1, p2; GameObject[] parts;
 
     /// <summary>The Training scene: the menu on GameLogic (with the sparring drill), the bag drill on
     /// its UI object, the results with the points panel.</summary>
@@ -48,25 +48,31 @@ public partial class TrainingTests : EngineTestBase
         mg.GesTrainingPointsGO = ges;
     }
 
-    /// <summary>Two fighters as a fight scene holds them (player 2 with the AI), movement on
-    /// <paramref name="pmGO"/>; their Awake runs once the fields are set.</summary>
+    /// <summary>Two practice fighters as the scene holds them (player 2 with the AI, the hands aimed at
+    /// the other's head and body in parts), movement and touch control on <paramref name="pmGO"/>;
+    /// their Awake runs once the fields are set.</summary>
     void Fighters(GameObject pmGO)
     {
         p1 = Off("Player1", typeof(Animator), typeof(AudioSource), typeof(HealthScript), typeof(RandomRage), typeof(InputScript));
         p2 = Off("Player2", typeof(Animator), typeof(AudioSource), typeof(HealthScript), typeof(RandomRage), typeof(InputScript), typeof(AI));
         var cam = Make("Cam", typeof(CameraScript));
+        parts = new[] { Make("H1", typeof(Collider)), Make("B1", typeof(Collider)), Make("H2", typeof(Collider)), Make("B2", typeof(Collider)) };
         foreach (var (g, other) in new[] { (p1, p2), (p2, p1) })
         {
             var a = g.GetComponent<Animator>(); a.Play("New State", 1); a.Play("Fight Stance 4", 2); a.Play("NoAttack", 3);
             g.GetComponent<RandomRage>().enabled = false;
-            var h = g.GetComponent<HealthScript>(); h.life = h.StartLife = h.energy = h.StartEnergy = h.MaxEnergyPool = 100; h.KOBarAll = Off("KO");
+            var h = g.GetComponent<HealthScript>(); h.StartLife = h.StartEnergy = h.MaxEnergyPool = 100; h.KOBarAll = Off("KO"); h.PracticeBool = true;
             var i = g.GetComponent<InputScript>();
             i.Player1Bool = g == p1; i.AIBool = g == p2; i.PlayerAnim = a; i.OtherPlayer = other; i.PlayerMovementGO = pmGO; i.MainCameraGO = cam;
             i.ComboBtn1 = Btn("C1"); i.ComboBtn2 = Btn("C2"); i.ComboBtn3 = Btn("C3"); i.ComboBar = Btn("CB").GetComponent<Image>();
             i.SuperPunchBtn1 = Btn("S1"); i.SuperPunchBtn2 = Btn("S2"); i.SuperPunchBtn3 = Btn("S3");
             i.SuperPunchBar = Btn("SB").GetComponent<Image>(); i.SuperPunchIntervall = 10; i.ComboBarInterval = 5;
-            i.LeftHandCollider = Make("LH", typeof(HitDetector)); i.RightHandCollider = Make("RH", typeof(HitDetector));
-            i.FrontHitDrops = i.LeftHitDrops = i.RightHitDrops = Off("Drops", typeof(Animator));
+            foreach (var hand in new[] { i.LeftHandCollider = Make("LH", typeof(HitDetector)), i.RightHandCollider = Make("RH", typeof(HitDetector)) })
+            {
+                var d = hand.GetComponent<HitDetector>(); int o = g == p1 ? 2 : 0;
+                d.PlayerGO = g; d.EnemyHeadGO = parts[o]; d.EnemyBodyGO = parts[o + 1];
+            }
+            i.FrontHitDrops = i.LeftHitDrops = i.RightHitDrops = i.FrontHitBlood = i.LeftHitBlood = i.RightHitBlood = Off("Drops", typeof(Animator));
             for (int k = 0; k < 12; k++) i.AttackDamageList.Add(5);
             i.AttacEnergykList.Add(5); i.DamagePercentage = 100; i.AddRageDamageValue = i.AddComboDamage = 1;
             i.ADDHookPerkDamage = i.ADDJabPerkDamage = i.ADDUppercutPerkDamage = 1;
@@ -76,6 +82,7 @@ public partial class TrainingTests : EngineTestBase
         var pm = pmGO.GetComponent<PlayerMovement>() ?? pmGO.AddComponent<PlayerMovement>();
         pm.Player1GO = p1; pm.Player2GO = p2; pm.Player1Anim = p1.GetComponent<Animator>(); pm.Player2Anim = p2.GetComponent<Animator>();
         pm.Player1 = p1.transform; pm.Player2 = p2.transform; pm.MidPositionGO = Make("Mid", typeof(MidPosition)); pm.distance = 1.4f;
+        var t = pmGO.GetComponent<TouchScript>(); t.Player1GO = p1; t.Player2GO = p2;
         p2.transform.position = new Vector3(1.4f, 0, 0);
         p1.SetActive(true); p2.SetActive(true);
     }

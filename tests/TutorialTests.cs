@@ -15,7 +15,7 @@ public partial class TrainingTests
         tu = logic.GetComponent<TutorialScript>(); tt = logic.GetComponent<TouchTutorial>(); rp = logic.GetComponent<RoundPracitceTimer>();
         tt.enabled = rp.enabled = logic.GetComponent<TouchScript>().enabled = logic.GetComponent<PlayerMovement>().enabled = false;
         Fighters(logic);
-        p1.GetComponent<HealthScript>().PracticeBool = p2.GetComponent<HealthScript>().PracticeBool = p2.GetComponent<AI>().PracticeBool = true;
+        p2.GetComponent<AI>().PracticeBool = true;
         foreach (var f in typeof(TutorialScript).GetFields())
             if (f.FieldType == typeof(GameObject)) f.SetValue(tu, Off(f.Name, typeof(Image), typeof(Button)));
         tu.Player1 = p1; tu.TutorialBorderGO.SetActive(true); tu.CoinsGO.SetActive(true);
@@ -41,8 +41,8 @@ public partial class TrainingTests
         int code = (a.GetBool("BlockUp") ? 100 : 0) + (a.GetBool("BlockDown") ? 200 : 0);
         Touch(TouchPhase.Ended, g == 'u' ? y + 150 : g == 'd' ? y - 150 : y, g == 's' ? 800 : 640);
         code += a.GetInteger("Attack");
-        p1.SendMessage("CancleAttack");
-        Frames(10);
+        Clip(p1);
+        Frames(30);
         return code;
     }
 
@@ -66,11 +66,11 @@ public partial class TrainingTests
         Assert.True(tu.Step9.activeSelf && tu.ComboButton.activeSelf);
         tu.ComboBtnTutorial();
         Assert.Equal(41, p1.GetComponent<Animator>().GetInteger("Attack"));
-        for (int k = 0; k < 3; k++) p1.SendMessage("CancleAttack");
+        for (int k = 0; k < 3; k++) Clip(p1);
         Frames(110);
         tu.SuperPunchBtnTutorial();
         Assert.Equal(30, p1.GetComponent<Animator>().GetInteger("Attack"));
-        p1.SendMessage("CancleAttack");
+        Clip(p1);
         Frames(60);
         Assert.True(tu.Step11.activeSelf && logic.GetComponent<PlayerMovement>().enabled);
         Gesture('d', true);
@@ -89,8 +89,9 @@ public partial class TrainingTests
         tu.TutorialStep19(); tu.TutorialStep20();
         Assert.Equal(2600f, PlayerPrefs.GetFloat("PlayerPoints"));
         tu.Continue();
-        Frames(160);
-        Assert.True(logic.GetComponent<TouchScript>().enabled && !tt.enabled);
+        Assert.Equal(1, Gesture('t', true));
+        Frames(130);
+        Assert.False(tt.enabled);
         Assert.Equal("0:03", rp.RoundTimerText.text);
         Assert.True(p2.GetComponent<AI>().enabled);
         Assert.Equal("Block ON", rp.BlockBtnText.text);
@@ -103,7 +104,8 @@ public partial class TrainingTests
         PlayerPrefs.SetInt("Tutorial", 1); PlayerPrefs.SetFloat("PlayerPoints", 100);
         TutorialScene();
         tu.TutorialSkip();
-        Assert.True(logic.GetComponent<TouchScript>().enabled && p2.GetComponent<InputScript>().enabled);
+        Assert.True(p2.GetComponent<InputScript>().enabled);
+        Assert.Equal(1, Gesture('t', true));
         Frames(652, 0.1f);
         Assert.Equal("1:05", rp.RoundTimerText.text);
         tu.TutorialStep20();
