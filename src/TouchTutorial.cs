@@ -34,7 +34,7 @@ public class TouchTutorial : MonoBehaviour {
 			StartPos = touch.position;
 			HoldTimer = 0;
 		}
-		bool head = StartPos.y > Screen.height / 2;
+		bool head = StartPos.y >= Screen.height / 2f;
 		if (touch.phase == TouchPhase.Stationary || touch.phase == TouchPhase.Moved)
 		{
 			HoldTimer += Time.deltaTime;

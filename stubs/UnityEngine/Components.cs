@@ -86,7 +86,6 @@ namespace UnityEngine
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) =>
             new AnimatorStateInfo { state = states.TryGetValue(layer, out var s) ? s : null };
         public void SetLayerWeight(int layer, float weight) => weights[layer] = weight;
-        public float GetLayerWeight(int layer) => weights.TryGetValue(layer, out var w) ? w : layer == 0 ? 1f : 0f;
     }
 
     public class AudioSource : Behaviour
@@ -94,7 +93,6 @@ namespace UnityEngine
         public AudioClip clip;
         /// <summary>The clip last started while the source was enabled; the host reads what sounds.</summary>
         public AudioClip playing { get; private set; }
-        public bool isPlaying => playing != null;
         public void Play() { if (enabled && gameObject.activeInHierarchy) playing = clip; }
         public void Stop() => playing = null;
     }

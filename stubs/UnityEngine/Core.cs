@@ -137,15 +137,13 @@ namespace UnityEngine
         public static int height = 720;
     }
 
-    public enum KeyCode { None, A, D, Q, S, W, E, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, UpArrow, DownArrow, LeftArrow, RightArrow, RightShift, Space }
+    public enum KeyCode { None, A, D, Q, S, W, E, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, UpArrow, DownArrow, LeftArrow, RightShift, Space }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
-        public Vector2 deltaPosition;
         public TouchPhase phase;
     }
 
@@ -160,14 +158,13 @@ namespace UnityEngine
         {
             ["a"] = KeyCode.A, ["d"] = KeyCode.D, ["q"] = KeyCode.Q, ["s"] = KeyCode.S, ["w"] = KeyCode.W, ["e"] = KeyCode.E,
             ["1"] = KeyCode.Alpha1, ["2"] = KeyCode.Alpha2, ["3"] = KeyCode.Alpha3, ["4"] = KeyCode.Alpha4, ["5"] = KeyCode.Alpha5, ["6"] = KeyCode.Alpha6,
-            ["up"] = KeyCode.UpArrow, ["down"] = KeyCode.DownArrow, ["left"] = KeyCode.LeftArrow, ["right"] = KeyCode.RightArrow,
+            ["up"] = KeyCode.UpArrow, ["down"] = KeyCode.DownArrow, ["left"] = KeyCode.LeftArrow,
             ["right shift"] = KeyCode.RightShift, ["space"] = KeyCode.Space,
         };
 
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
         public static bool GetKeyDown(string name) => names.TryGetValue(name, out var k) && down.Contains(k);
         public static bool GetKeyUp(KeyCode key) => up.Contains(key);
-        public static bool GetKeyUp(string name) => names.TryGetValue(name, out var k) && up.Contains(k);
         public static int touchCount => touchList.Count;
         public static Touch GetTouch(int index) => touchList[index];
 

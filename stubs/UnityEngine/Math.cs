@@ -52,7 +52,6 @@ namespace UnityEngine
     {
         internal Vector3 euler;
         public static Quaternion identity => new Quaternion();
-        public static Quaternion Euler(float x, float y, float z) => new Quaternion { euler = new Vector3(x, y, z) };
         public Vector3 eulerAngles { get => euler; set => euler = value; }
     }
 
@@ -83,12 +82,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Clamp01(float v) => v < 0 ? 0 : v > 1 ? 1 : v;
-        public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
         public static float Abs(float v) => Math.Abs(v);
-        public static float Sin(float v) => (float)Math.Sin(v);
-        public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
-        public static float MoveTowards(float current, float target, float maxDelta) =>
-            Math.Abs(target - current) <= maxDelta ? target : current + Math.Sign(target - current) * maxDelta;
     }
 
     public static class Random
