@@ -25,6 +25,6 @@ public class LoadLevel : MonoBehaviour {
         // timeScale is reset because a paused or slowed scene would otherwise carry that over
         // into the load.
         Time.timeScale = 1;
-        StartCoroutine(StartLoading(LevelName));
+        StartCoroutine("StartLoading", LevelName);
     }
 }

@@ -27,11 +27,9 @@ public class RandomRage : MonoBehaviour {
 
     public void StartAgain()
     {
-        RageBool = false;
+        Reset();
         TimingBool = true;
-        timer = 0;
         NextRageTime = Random.Range(MinWaitTime, MaxWaitTime);
-        GetComponent<InputScript>().AddRageDamageValue = 1;
     }
 
     void Update()

@@ -64,7 +64,6 @@ namespace UnityEngine
     {
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         readonly Dictionary<int, string> states = new Dictionary<int, string>();
-        readonly Dictionary<int, float> weights = new Dictionary<int, float>();
         RuntimeAnimatorController controller;
         public float speed = 1f;
 
@@ -85,7 +84,8 @@ namespace UnityEngine
         public void Play(string stateName, int layer) => states[layer < 0 ? 0 : layer] = stateName;
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) =>
             new AnimatorStateInfo { state = states.TryGetValue(layer, out var s) ? s : null };
-        public void SetLayerWeight(int layer, float weight) => weights[layer] = weight;
+        /// <summary>Layers blend clips, and no clip plays here.</summary>
+        public void SetLayerWeight(int layer, float weight) { }
     }
 
     public class AudioSource : Behaviour

@@ -30,8 +30,9 @@ namespace UnityEngine
         public static void LogError(object message) => EngineHost.LogHandler?.Invoke("Error: " + message);
     }
 
-    /// <summary>Saved preferences in a file ("i:", "f:" or "s:" before each value): the path in UNITY_PLAYERPREFS, else PlayerPrefs.json in
-    /// the working folder. Written at the end of each frame that changed them, on Save and at exit.</summary>
+    /// <summary>Saved preferences in a file ("i:", "f:" or "s:" before each value): the path in
+    /// UNITY_PLAYERPREFS, else PlayerPrefs.json in the working folder. Written at the end of each
+    /// frame that changed them, on Save and at exit.</summary>
     public static class PlayerPrefs
     {
         static Dictionary<string, object> values;
