@@ -72,9 +72,9 @@ public class ChooseTournament : MonoBehaviour
 	{
 		NotStrongEnoughGO.SetActive(false);
 		
-		// Medium and legendary show the warning panel for 8 seconds; it is started here because
-		// the coroutine is run by this component.
-		StartCoroutine(ShowStoreBord());
+		// Medium and legendary show the warning panel for 8 seconds; the tier's Tournament runs it,
+		// as this object is deactivated below.
+		MediumGO.GetComponent<Tournament>().StartCoroutine(ShowStoreBord());
 	
 		MediumGO.GetComponent<Tournament>().enabled = true;
 
@@ -98,7 +98,7 @@ public class ChooseTournament : MonoBehaviour
 	{
 		NotStrongEnoughGO.SetActive(false);
 
-		StartCoroutine(ShowStoreBord());
+		LegendaryGO.GetComponent<Tournament>().StartCoroutine(ShowStoreBord());
 
 		LegendaryGO.GetComponent<Tournament>().enabled = true;
 
@@ -108,8 +108,7 @@ public class ChooseTournament : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The coroutine belongs to this object, which is deactivated right after the call, and Unity
-	/// stops coroutines on inactive objects, so the hide step may never run.
+	/// Shows the warning panel, then hides it after 8 seconds.
 	/// </summary>
 	IEnumerator ShowStoreBord()
 	{

@@ -34,8 +34,9 @@ public class DataMaster : MonoBehaviour
         int DaysOnlineChange = TempDayOfTheYear - PlayerPrefs.GetInt("DateOfBeingOnline");
 
         // The streak grows only when the stored count equals the days elapsed, which allows one
-        // increment per day. Example: start day 100 and count 2 on day 102 gives 3. Any mismatch
-        // resets the count and the start day.
+        // increment per day. Example: start day 100 and count 2 on day 102 gives 3. A day already
+        // counted (count one above the days elapsed) keeps the streak; any other mismatch resets
+        // the count and the start day.
         if (PlayerPrefs.GetInt("DaysOnline") == DaysOnlineChange)
         {
             int TempDaysOnline = PlayerPrefs.GetInt("DaysOnline");
@@ -43,7 +44,7 @@ public class DataMaster : MonoBehaviour
 
             PlayerPrefs.SetInt("DaysOnline", TempDaysOnline);
         }
-        else
+        else if (PlayerPrefs.GetInt("DaysOnline") != DaysOnlineChange + 1)
         {
             PlayerPrefs.SetInt("DaysOnline", 0);
             PlayerPrefs.SetInt("FirstTimeOnline", 0);

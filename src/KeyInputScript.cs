@@ -19,7 +19,6 @@ public class KeyInputScript : MonoBehaviour
     public GameObject SuperPunchBtn3;
 
     private int HitCounter;
-    private int SlowMotionCounter;
 	// Update is called once per frame
 	void Update ()
 	{
@@ -129,9 +128,8 @@ public class KeyInputScript : MonoBehaviour
         }
         if (Input.GetKeyDown("space"))
         {
-            // The current count is passed before incrementing, so the first press sends 0.
-            SlowMotionGO.GetComponent<Slowmotion>().SlowMotionFunc(SlowMotionCounter);
-            SlowMotionCounter ++;
+            // Each press adds one to Slowmotion's count, switching between normal and slow speed.
+            SlowMotionGO.GetComponent<Slowmotion>().SlowMotionFunc(1);
         }
         // Blocking lasts only while Right Shift is held: key down turns it on, key up turns it
         // off.

@@ -35,8 +35,7 @@ public class SoundsOffBtn : MonoBehaviour {
             CurrentSetting = 2;
             this.gameObject.GetComponent<Image>().color = Color.red;
 
-            // At start, off disables the sound objects entirely, while the button only toggles
-            // their AudioSource.
+            // At start, off disables the sound objects entirely; turning sound on enables them again.
             for (int i = 0; i < SoundsGO.Length; i++)
             {
                 SoundsGO[i].SetActive(false);
@@ -69,6 +68,7 @@ public class SoundsOffBtn : MonoBehaviour {
             this.gameObject.GetComponent<Image>().color = Color.white;
             for (int i = 0; i < SoundsGO.Length; i++)
             {
+                SoundsGO[i].SetActive(true);
                 SoundsGO[i].GetComponent<AudioSource>().enabled = true;
             }
         }

@@ -24,6 +24,18 @@ public class TouchScript : MonoBehaviour {
     private bool BlockBool;
     private int HitCounter;
 
+    // A finger lifted while the control was off is never seen, so the control comes back with the
+    // guard down and no touch in progress.
+    void OnEnable()
+    {
+        TouchBool = false;
+        if (BlockBool)
+        {
+            Player2GO.GetComponent<InputScript>().AutoBlockingOff();
+            BlockBool = false;
+        }
+    }
+
     void Update()
     {
         if (Input.touchCount > 0)

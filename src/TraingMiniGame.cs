@@ -326,9 +326,9 @@ public class TraingMiniGame : MonoBehaviour
 		SliderGameGO.GetComponent<Animator> ().runtimeAnimatorController = Resources.Load("TrainingSlider 1") as RuntimeAnimatorController;
 		yield return new WaitForSeconds(0.5f);
 
-		// Prompts are read at index StageInt, so stopping at 20 ends after the last of the 20
+		// Prompts are read at index StageInt, so stopping at 19 keeps reads within the 20
 		// generated prompts.
-		if (StageInt >= 20)
+		if (StageInt >= 19)
 		{
 			EndPunshingTraining ();
 

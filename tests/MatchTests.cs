@@ -104,6 +104,8 @@ public class MatchTests : EngineTestBase
         var s1 = p1.GetComponent<InputScript>();
         keys.ComboBtn1 = s1.ComboBtn1; keys.ComboBtn2 = s1.ComboBtn2; keys.ComboBtn3 = s1.ComboBtn3;
         keys.SuperPunchBtn1 = s1.SuperPunchBtn1; keys.SuperPunchBtn2 = s1.SuperPunchBtn2; keys.SuperPunchBtn3 = s1.SuperPunchBtn3;
+        keys.SlowMotionGO = logic;
+        logic.AddComponent<Slowmotion>();
         Fill(keys);
         var timer = logic.AddComponent<RoundTimer>();
         timer.enabled = false;
@@ -232,6 +234,14 @@ public class MatchTests : EngineTestBase
         Frames(1);
         Assert.True(i1.ComboActivBool);
         Assert.Equal(new[] { 5, 3 }, i1.AttackList);
+
+        // Each press of space switches between normal and quarter speed.
+        foreach (float scale in new[] { 0.25f, 1f, 0.25f })
+        {
+            Input.PressKey(KeyCode.Space);
+            Frames(1);
+            Assert.Equal(scale, Time.timeScale);
+        }
     }
 
     static Touch T(TouchPhase phase, float x, float y) => new Touch { phase = phase, position = new Vector2(x, y) };
@@ -265,10 +275,19 @@ public class MatchTests : EngineTestBase
         Touches(T(TouchPhase.Ended, 100, 100));
         Assert.Equal(0, i2.EnemyBlockChance);
 
-        logic.GetComponent<StartScript>().DisableInputScript();
+        // The bell turns the control off under a held finger, lifted in the break.
+        Frames(30);
         Touches(T(TouchPhase.Began, 100, 100));
         for (int n = 0; n < 30; n++) Touches(T(TouchPhase.Stationary, 100, 100));
+        logic.GetComponent<StartScript>().DisableInputScript();
+        Touches(T(TouchPhase.Ended, 100, 100), T(TouchPhase.Began, 100, 100));
+        for (int n = 0; n < 30; n++) Touches(T(TouchPhase.Stationary, 100, 100));
+        Touches(T(TouchPhase.Ended, 100, 100));
+        Assert.Equal(100, i2.EnemyBlockChance);
+        logic.GetComponent<StartScript>().EnableALL();
         Assert.Equal(0, i2.EnemyBlockChance);
+        Touches(T(TouchPhase.Began, 600, 600), T(TouchPhase.Ended, 600, 600));
+        Assert.Equal(4, anim.GetInteger("Attack")); // the right jab
     }
 
     [Fact]

@@ -24,7 +24,7 @@ public partial class ScreensTests
         {
             Assert.Equal((on ? "Sound ON" : "Sound OFF", on ? 1 : 2), (b.SoundText.text, PlayerPrefs.GetInt("SoundON")));
             Assert.Equal(on ? Color.white : Color.red, b.GetComponent<Image>().color);
-            if (click > 0) Assert.All(b.SoundsGO, g => Assert.Equal(on, g.GetComponent<AudioSource>().enabled));
+            if (click > 0) Assert.All(b.SoundsGO, g => Assert.Equal((on, true), (g.GetComponent<AudioSource>().enabled, g.activeSelf || !on)));
             b.SoundONBtnClick();
         }
     }

@@ -225,6 +225,7 @@ public partial class ScreensTests : EngineTestBase, IDisposable
     [InlineData(null, 0, 1)]
     [InlineData(1, 1, 2)]
     [InlineData(2, 2, 3)]
+    [InlineData(1, 2, 2)] // a second launch on a day already counted
     [InlineData(3, 1, 0)]
     [InlineData(1, 4, 0)]
     public void DailyStreakGrowsOnTheNextDayAndResetsOnAGap(int? startedDaysAgo, int count, int expected)

@@ -71,6 +71,11 @@ public class TournamentTests : EngineTestBase
         Assert.Equal(tier, PlayerPrefs.GetInt("TournamentChoose"));
         Assert.Equal(1, PlayerPrefs.GetInt("TournamentStage"));
         Assert.Equal(Opponent(tier, 0), PlayerPrefs.GetString("EnemyName"));
+        // Medium and legendary show the warning panel for its 8 s while the chooser stays hidden.
+        var warning = EngineHost.Objects.First(o => o.name == "NotStrongEnough");
+        Assert.Equal(tier % 2 == 1, warning.activeSelf);
+        Frames(450);
+        Assert.False(warning.activeSelf || Find<ChooseTournament>("Chooser").gameObject.activeSelf);
 
         foreach (int stage in new[] { 2, 3, 0 })
         {

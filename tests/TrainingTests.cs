@@ -90,7 +90,7 @@ public partial class TrainingTests : EngineTestBase
     static readonly string[] Press = { "JabLeftPressed", "JabRightPressed", "HookLeftPressed", "HookRightPressed" };
 
     [Fact]
-    public void MenuPaysLoadsTrainingAndBagDrillRuns20PromptsAwardingOnce()
+    public void MenuPaysLoadsTrainingAndBagDrillRuns19PromptsAwardingOnce()
     {
         PlayerPrefs.SetFloat("PlayerPoints", 3000);
         PlayerPrefs.SetInt("TrainingPunchingBag", 1);
@@ -110,7 +110,7 @@ public partial class TrainingTests : EngineTestBase
         ts.StartPunchTraining();
         Frames(1);
         string[] said = { "Good!", "Perfect!", "Miss", "Wrong Punch!" };
-        for (int i = 0; i < 20; i++)
+        for (int i = 0; i < 19; i++)
         {
             int want = mg.AttackListInt[i], k = i % 4;
             Assert.Equal(mg.AttackStrings[want], mg.TextInfo.text);
@@ -121,6 +121,8 @@ public partial class TrainingTests : EngineTestBase
             sc.SendPerfektFalse(); sc.SendFalse();
             Frames(55);
         }
+        // A press before the results show reads the 20th entry of the list.
+        mg.SendMessage(Press[0]);
         // 5 Good (1 each) and 5 Perfect (3 each): 20 / 12 = 1 point.
         Assert.Equal("x1 Abillity Points!", mg.ShowTrainingResultsText.text);
         Frames(100);
