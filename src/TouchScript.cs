@@ -25,10 +25,9 @@ public class TouchScript : MonoBehaviour {
     private int HitCounter;
 
     // A finger lifted while the control was off is never seen, so the control comes back with the
-    // guard down and no touch in progress.
+    // guard down.
     void OnEnable()
     {
-        TouchBool = false;
         if (BlockBool)
         {
             Player2GO.GetComponent<InputScript>().AutoBlockingOff();
