@@ -37,6 +37,7 @@ public class AI : MonoBehaviour {
     // Random Hits als CounterAttack
 
     private int OldKick;
+    private int OldSpecialKick;
     private int CounterAttackInt;
 
     private int KickCounterINT;
@@ -71,7 +72,7 @@ public class AI : MonoBehaviour {
     }
 
     private void AgressionFunc() {
-        float APercentage = Random.Range(1f, 2999f);
+        float APercentage = Random.Range(1000f, 3999f);
         APercentage /= 1000;
         int AState = (int)APercentage;
         if (AState == 1) {
@@ -183,7 +184,8 @@ public class AI : MonoBehaviour {
     }
 
     public void SpecialRandomHits() {
-        if (GetComponent<InputScript>().TotalHits != 0 && GetComponent<InputScript>().TotalHits % 15 == 0) {
+        int hitsTotal = GetComponent<InputScript>().TotalHits;
+        if (hitsTotal != 0 && OldSpecialKick != hitsTotal && hitsTotal % 15 == 0) {
             SpecialKickCounter++;
             if (SpecialKickCounter == 1) {
                 InputScriptPlayer2.SuperJab();
@@ -198,7 +200,7 @@ public class AI : MonoBehaviour {
         } else {
             RandomHits();
         }
-
+        OldSpecialKick = hitsTotal;
     }
 
 	public void RandomHits() {

@@ -46,7 +46,6 @@ public class AndroidIDKB : MonoBehaviour {
         // NUR EINMAL ADDEN
         if (PlayerPrefs.GetInt("FirstTimeUpload") == 0) {
             FirstTime();
-            PlayerPrefs.SetInt("FirstTimeUpload", 1);
         } else {
           DownloadingGO.SetActive(false);
             for (int i = 0; i < PlayerPrefStrings.Count; i++) {
@@ -101,6 +100,10 @@ public class AndroidIDKB : MonoBehaviour {
 
                 Debug.Log("Downloading");
             }
+        } else {
+            // Not registered: the game starts without the backup, and the next start registers again.
+            DownloadingGO.SetActive(false);
+            gameObject.GetComponent<FirstTimeStartGame>().enabled = true;
         }
     }
 
@@ -118,6 +121,8 @@ public class AndroidIDKB : MonoBehaviour {
         yield return w2;
         if (w2.error == null) {
             PlayerDLString = w2.text;
+            // The first start is done once the backup is here; until then each start registers again.
+            PlayerPrefs.SetInt("FirstTimeUpload", 1);
         }
 
         for (int i = 0; PlayerDLString != null && i < PlayerDLString.Length; i++) {
@@ -147,7 +152,7 @@ public class AndroidIDKB : MonoBehaviour {
 
         if (w2.isDone) {
             DownloadingGO.SetActive(false);
-            if (FullVersionBool) {
+            if (FullVersionBool && w2.error == null) {
                 int ProVersionInt = PlayerPrefs.GetInt("ProVersionBool");
                 if (ProVersionInt == 0) {
                     int getGold = PlayerPrefs.GetInt("Gold");

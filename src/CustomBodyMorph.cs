@@ -29,9 +29,13 @@ public class CustomBodyMorph : MonoBehaviour
         }
         else
         {
-            // This branch reads Normals without the zero-to-one fallback used in
-            // CreatePrefabPlayer.
-            Texture LoadBodyNormal = Resources.Load("Normals/BodyNormal" + PlayerPrefs.GetInt("Normals")) as Texture;
+            // A missing or zero Normals key falls back to BodyNormal1, as in CreatePrefabPlayer.
+            int NormalsInt = PlayerPrefs.GetInt("Normals");
+            if (NormalsInt == 0)
+            {
+                NormalsInt = 1;
+            }
+            Texture LoadBodyNormal = Resources.Load("Normals/BodyNormal" + NormalsInt) as Texture;
             PlayerMesh.GetComponent<Renderer>().materials[1].SetTexture("_NormalMap", LoadBodyNormal);
         }
         

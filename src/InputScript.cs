@@ -135,17 +135,17 @@ public class InputScript : MonoBehaviour {
 				SuperComboSkillTreeBonusDamage = 1 + SuperComboSkillTreeBonusDamage * 25 / 100;
 			}
 		}
-		// Scales base damage once at start. For example, 20 at DamagePercentage 80 becomes 20 * 80
-		// / 100 = 16.
-		for( int i = 0; i < AttackDamageList.Count; i++){
-			AttackDamageList [i] = AttackDamageList [i] * DamagePercentage / 100;
-		}
-		// Keeps a copy of the already scaled values for RecalcDamage. The copy is only made when
-		// the last scene was 50.
+		// Keeps a copy of the base values for RecalcDamage. The copy is only made when the last
+		// scene was 50.
 		if (PlayerPrefs.GetInt ("LastScene") == 50) {
 			for( int i = 0; i < AttackDamageList.Count; i++){
 				StartAttackDamageList.Add( AttackDamageList [i] );
 			}
+		}
+		// Scales base damage once at start. For example, 20 at DamagePercentage 80 becomes 20 * 80
+		// / 100 = 16.
+		for( int i = 0; i < AttackDamageList.Count; i++){
+			AttackDamageList [i] = AttackDamageList [i] * DamagePercentage / 100;
 		}
 
 		// StartBlockChance keeps the configured head block chance before anything changes
@@ -573,6 +573,7 @@ public class InputScript : MonoBehaviour {
 			gameObject.GetComponent<AudioSource> ().clip = HardPainSound2;
 		}
 		gameObject.GetComponent<AudioSource> ().Play ();
+		PainSoundCounter++;
 	}
 
 	//BlockUp

@@ -347,8 +347,8 @@ public class PlayerMovement : MonoBehaviour
             else
             {
                 ToCloseBool = false;
-                Player1.GetComponent<InputScript>().NoPunchingBool = false;
-                Player2.GetComponent<InputScript>().NoPunchingBool = false;
+                Player1.GetComponent<InputScript>().NoPunchingBool = ToFarAwayBool;
+                Player2.GetComponent<InputScript>().NoPunchingBool = ToFarAwayBool;
             }
 
 

@@ -126,16 +126,18 @@ public class TraingMiniGame : MonoBehaviour
 
 		RectTransform componentRT = (RectTransform)ProgressBar.GetComponent(typeof(RectTransform));
 		componentRT.sizeDelta = new Vector2(ProgressBarMultiplicator*HitCounter, componentRT.sizeDelta.y);
+		ProgressText.text = HitCounter+"/35";
 		if (componentRT.sizeDelta.x >= StartSizeProgressBar) {
 			EndPunshingTraining ();
 
 			componentRT.sizeDelta = new Vector2(StartSizeProgressBar, componentRT.sizeDelta.y);
 		}
-		ProgressText.text = HitCounter+"/35";
 	}
 
 	public void JabLeftPressed ()
 	{
+		// Presses in the pause after the last prompt find no prompt left to score.
+		if (StageInt >= AttackListInt.Length) return;
 		// A correct punch with neither timing flag set only shows "Miss". In every case the stage
 		// advances, the slider speeds up by 0.1 and then pauses until ShowInfoText resumes it.
 		if (AttackListInt [StageInt] == 0) {
@@ -181,6 +183,7 @@ public class TraingMiniGame : MonoBehaviour
 
 	public void JabRightPressed ()
 	{
+		if (StageInt >= AttackListInt.Length) return;
 		if (AttackListInt [StageInt] == 1) {
 			if (PerfectBool == false && GoodBool == false) {
 				TextInfo.text = "Miss";
@@ -222,6 +225,7 @@ public class TraingMiniGame : MonoBehaviour
 
 	public void HookLeftPressed ()
 	{
+		if (StageInt >= AttackListInt.Length) return;
 		if (AttackListInt [StageInt] == 2) {
 			if (PerfectBool == false && GoodBool == false) {
 				TextInfo.text = "Miss";
@@ -263,6 +267,7 @@ public class TraingMiniGame : MonoBehaviour
 
 	public void HookRightPressed ()
 	{
+		if (StageInt >= AttackListInt.Length) return;
 		if (AttackListInt [StageInt] == 3) {
 			if (PerfectBool == false && GoodBool == false) {
 				TextInfo.text = "Miss";
@@ -305,7 +310,7 @@ public class TraingMiniGame : MonoBehaviour
 	{
 		ShowTrainingResults.SetActive (true);
 		// Integer division turns points into ability points, e.g. 40/12 = 3. HitCounter is
-		// overwritten here, so the bar text should not be read afterward.
+		// overwritten here, so the bar text is set before this runs.
 		HitCounter = HitCounter/12;
 		ShowTrainingResultsText.text = "x"+ HitCounter + " Abillity Points!";
 		int TrainingPoints = PlayerPrefs.GetInt ("Training");

@@ -133,7 +133,7 @@ public class TrainingScript : MonoBehaviour {
 		else if (points >= 0.0f && TrainingSparring == 1) 
 		{
 			AllreadyTrainedGO.SetActive(true);
-			NotEnoughPointsTextGO.SetActive(false);
+			InfoNotEnoughPointsBorder.SetActive(false);
 		}
 		else
 		{

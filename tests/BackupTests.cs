@@ -61,6 +61,26 @@ public class BackupTests : EngineTestBase, IClassFixture<BackupTests.Server>
         Assert.Equal(110, PlayerPrefs.GetInt("Gold"));
     }
 
+    // The server down, then a registration whose download fails: the game starts without the
+    // backup, nothing is granted or marked done, and the next start restores the backup.
+    [Theory, InlineData(false), InlineData(true)]
+    public void AFailedFirstStartLeavesTheBackupForTheNextStart(bool kb)
+    {
+        string v = kb ? "KB" : "";
+        Post("Insert" + v, "Gold/70/Perks/3/");
+        PlayerPrefs.SetInt("Gold", 5);
+        foreach (string url in new[] { "http://127.0.0.1:" + FreePort() + "/", RegistrationOnlyServer() })
+        {
+            var (go, dl) = Backup(kb, true, url);
+            Until(() => !dl.activeSelf);
+            Assert.True(go.GetComponent<FirstTimeStartGame>().enabled);
+            Assert.Equal((5, 0), (PlayerPrefs.GetInt("Gold"), PlayerPrefs.GetInt("FirstTimeUpload")));
+            EngineHost.Clear();
+        }
+        Backup(kb, true);
+        Until(() => Post("Download" + v) == "Gold/170/Perks/8/BoostPool/10/");
+    }
+
     [Fact]
     public void Job19_TapsAreUploadedAddedToTheTotalsAndCleared()
     {
@@ -90,7 +110,7 @@ public class BackupTests : EngineTestBase, IClassFixture<BackupTests.Server>
         Assert.Equal(2, Total("Train"));
     }
 
-    static (GameObject, GameObject) Backup(bool kb, bool full)
+    static (GameObject, GameObject) Backup(bool kb, bool full, string url = null)
     {
         var dl = new GameObject("Downloading");
         var go = new GameObject("AndroidID");
@@ -99,7 +119,7 @@ public class BackupTests : EngineTestBase, IClassFixture<BackupTests.Server>
         go.AddComponent<FirstTimeStartGame>().enabled = false;
         id.DownloadingGO = dl;
         id.FullVersionBool = full;
-        id.ServerURL = Url;
+        id.ServerURL = url ?? Url;
         id.PlayerPrefStrings = new List<string> { "Gold", "Perks", "BoostPool" };
         go.SetActive(true);
         return (go, dl);
@@ -141,6 +161,25 @@ public class BackupTests : EngineTestBase, IClassFixture<BackupTests.Server>
             Assert.True(DateTime.Now < end, "timed out");
             EngineHost.Frame(0.02f);
         }
+    }
+
+    // Takes the registration and fails every other request.
+    static string RegistrationOnlyServer()
+    {
+        string url = "http://127.0.0.1:" + FreePort() + "/";
+        var listener = new HttpListener();
+        listener.Prefixes.Add(url);
+        listener.Start();
+        new Thread(() =>
+        {
+            while (true)
+            {
+                var c = listener.GetContext();
+                c.Response.StatusCode = c.Request.Url.AbsolutePath.StartsWith("/Insert") ? 200 : 503;
+                c.Response.Close();
+            }
+        }) { IsBackground = true }.Start();
+        return url;
     }
 
     static int FreePort()

@@ -78,7 +78,7 @@ public class LadderTests : EngineTestBase
         input.Player1Bool = player1;
         input.PlayerAnim = go.AddComponent<Animator>();
         input.PlayerMovementGO = logic;
-        input.DamagePercentage = 100;
+        input.DamagePercentage = player1 ? 100 : 80; // the opponent's is replaced by each one's power
         input.AttackDamageList = new List<float> { 100 };
         input.ComboBar = new GameObject("ComboBar").AddComponent<Image>();
         input.SuperPunchBar = new GameObject("SuperPunchBar").AddComponent<Image>();

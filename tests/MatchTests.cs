@@ -327,6 +327,17 @@ public class MatchTests : EngineTestBase
     }
 
     [Fact]
+    public void NoPunchWhileTheBoxersStandTooFarApart()
+    {
+        Fight();
+        var gap = (p2.transform.position - p1.transform.position).normalized;
+        p2.transform.position = p1.transform.position + gap * (logic.GetComponent<PlayerMovement>().distance + 0.5f);
+        Frames(1);
+        i1.LeftJab();
+        Assert.Equal(0, p1.GetComponent<Animator>().GetInteger("Attack"));
+    }
+
+    [Fact]
     public void WhileAPunchIsThrownThePlayerQueuesThreeAndTheAITwo()
     {
         Fight();
