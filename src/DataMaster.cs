@@ -32,7 +32,10 @@ public class DataMaster : MonoBehaviour
         // Days elapsed since the streak start. Day-of-year restarts each year, so a start in the
         // year before adds that year's days.
         int DaysOnlineChange = TempDayOfTheYear - PlayerPrefs.GetInt("DateOfBeingOnline");
-        if (DaysOnlineChange < 0) DaysOnlineChange += DateTime.IsLeapYear(currentDate.Year - 1) ? 366 : 365;
+        if (DaysOnlineChange < 0)
+        {
+            DaysOnlineChange += DateTime.IsLeapYear(currentDate.Year - 1) ? 366 : 365;
+        }
 
         // The streak grows only when the stored count equals the days elapsed, which allows one
         // increment per day. Example: start day 100 and count 2 on day 102 gives 3. A day already
