@@ -269,8 +269,8 @@ public class AI : MonoBehaviour {
     public void CounterAttack(float DeleayTime) {
 
         if (PlayerMovementGO.GetComponent<PlayerMovement>().distanceToPlayers < 1.5f && GetComponent<HealthScript>().energy > 25f && !ComboDoneBool) {
-        float hasToBe = Random.Range(1f, 1000f);
-        if (hasToBe < (CounterAttackChance*10)) {
+        float CounterAttackRan = Random.Range(1f, 1000f);
+        if (CounterAttackRan < (CounterAttackChance*10)) {
         float CounterAttackPercentage = Random.Range(1501, 18499);
         CounterAttackPercentage /= 1000;
         if (CounterAttackPercentage > 18) {CounterAttackPercentage = 18;}

@@ -16,9 +16,9 @@ public class CheckEpexerienceHide : MonoBehaviour
 		if (FullVersionBool == false) 
 		{
 
-			float TimeScoreButton = PlayerPrefs.GetFloat("PlayerPoints");
+			float PlayerPoints = PlayerPrefs.GetFloat("PlayerPoints");
 			
-			if (TimeScoreButton < 2500) 
+			if (PlayerPoints < 2500) 
 			{
 				gameObject.GetComponent<Button>().enabled = false;
 				gameObject.GetComponent<Image>().color = Color.gray;
@@ -29,9 +29,9 @@ public class CheckEpexerienceHide : MonoBehaviour
 		{
 			ExperiencePointsText.text = "Pay 1.000 Experience";
 
-			float TimeScoreButton = PlayerPrefs.GetFloat("PlayerPoints");
+			float PlayerPoints = PlayerPrefs.GetFloat("PlayerPoints");
 
-			if (TimeScoreButton < 1000) 
+			if (PlayerPoints < 1000) 
 			{
 				gameObject.GetComponent<Button>().enabled = false;
 				gameObject.GetComponent<Image>().color = Color.gray;
@@ -47,11 +47,11 @@ public class CheckEpexerienceHide : MonoBehaviour
 	public	void	Training()
 	{
 
-		float TimeScore = PlayerPrefs.GetFloat("PlayerPoints");
+		float PlayerPoints = PlayerPrefs.GetFloat("PlayerPoints");
 		
 		if (FullVersionBool == false) 
 		{
-			TimeScore = TimeScore - 2500;
+			PlayerPoints = PlayerPoints - 2500;
 			
 			// Both training counters are reset so a paid session starts fresh.
 			PlayerPrefs.SetInt("TrainingPunchingBag", 0);
@@ -59,13 +59,13 @@ public class CheckEpexerienceHide : MonoBehaviour
 		} 
 		else 
 		{
-			TimeScore = TimeScore - 1000;
+			PlayerPoints = PlayerPoints - 1000;
 			
 			PlayerPrefs.SetInt("TrainingPunchingBag", 0);
 			PlayerPrefs.SetInt("TrainingSparring", 0);
 		}
 		
-		PlayerPrefs.SetFloat("PlayerPoints", TimeScore);
+		PlayerPrefs.SetFloat("PlayerPoints", PlayerPoints);
 		
 		gameObject.GetComponent<LoadLevel>().LoadLevelFunc("Training");
 	}

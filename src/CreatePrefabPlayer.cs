@@ -142,8 +142,8 @@ public class CreatePrefabPlayer : MonoBehaviour
                  if (!Player1Bool)
             {
                 // The opponent always gets the Tattoo0 overlay.
-                Texture LoadEnemyTattooP1 = Resources.Load("Tattoos/Tattoo0") as Texture;
-                PLayer2Mesh.GetComponent<Renderer>().materials[1].SetTexture("_Overlay2", LoadEnemyTattooP1);
+                Texture LoadTattooP2 = Resources.Load("Tattoos/Tattoo0") as Texture;
+                PLayer2Mesh.GetComponent<Renderer>().materials[1].SetTexture("_Overlay2", LoadTattooP2);
            
                 string ClothNameP2 = PlayerPrefs.GetString("EnemyCloth");
                 Texture LoadPlayer2Cloths = Resources.Load("Cloth/" + ClothNameP2) as Texture;
@@ -318,9 +318,9 @@ public class CreatePrefabPlayer : MonoBehaviour
     /// <summary>
     /// Sets fat, muscle and slim blend shapes on the chosen side with the same 5, 6 and 7 indices.
     /// </summary>
-    private void PlayerBody(bool Player1Boooool, float muscle, float fat, float slim)
+    private void PlayerBody(bool Player1Bool, float muscle, float fat, float slim)
     {
-        if (Player1Boooool)
+        if (Player1Bool)
         {
                
             PLayer1Mesh.GetComponent<SkinnedMeshRenderer>().SetBlendShapeWeight(5, fat);

@@ -1017,13 +1017,13 @@ public class InputScript : MonoBehaviour {
 		}
 	}
 	//HeadPunch
-	public void HeadPunchFunc(int LeftHandBooool){
+	public void HeadPunchFunc(int LeftHandInt){
 		BodyPunchBool = false;
 		HeadPunchBool = true;
-		if (LeftHandBooool == 1) {
+		if (LeftHandInt == 1) {
 			LeftHandCollider.GetComponent<HitDetector> ().HitOnBool = true;
 		}
-		if (LeftHandBooool != 1) {
+		if (LeftHandInt != 1) {
 			RightHandCollider.GetComponent<HitDetector> ().HitOnBool = true;
 		}
 		if (Player1Bool) {
@@ -1034,13 +1034,13 @@ public class InputScript : MonoBehaviour {
 		}
 	}
 	//BodyPunch
-	public void BodyPunchFunc(int LeftHandBooool){
+	public void BodyPunchFunc(int LeftHandInt){
 		HeadPunchBool = false;
 		BodyPunchBool = true;
-		if (LeftHandBooool == 1) {
+		if (LeftHandInt == 1) {
 			LeftHandCollider.GetComponent<HitDetector> ().HitOnBool = true;
 		}
-		if (LeftHandBooool != 1) {
+		if (LeftHandInt != 1) {
 			RightHandCollider.GetComponent<HitDetector> ().HitOnBool = true;
 		}
 		if (Player1Bool) {
@@ -1896,7 +1896,7 @@ public class InputScript : MonoBehaviour {
 		}
 	}
 
-	int ComboCounterListInt = 0;
+	int SuperPunchCounterListInt = 0;
 	/// <summary>
 	/// Resets the input state only when no super punch (30-32) is queued and no combo is running.
 	/// This way a pending super is never dropped.
@@ -1904,13 +1904,13 @@ public class InputScript : MonoBehaviour {
 	public void ClearList (){
 		for (int i = 0; i < AttackList.Count; i ++) {
 				if (AttackList [i] == 30 || AttackList [i] == 31 || AttackList [i] == 32) {
-					ComboCounterListInt++;
+					SuperPunchCounterListInt++;
 				}
 			}
-		if (ComboCounterListInt == 0 && !ComboActivBool) {
+		if (SuperPunchCounterListInt == 0 && !ComboActivBool) {
 			ResetInputScript ();
 		}
-		ComboCounterListInt = 0;
+		SuperPunchCounterListInt = 0;
 	}
 	bool AttackListClearBool;
 	float AttackListClearTimer = 0;

@@ -171,24 +171,24 @@ public class LeaguePlayer : MonoBehaviour
     /// </summary>
     public void StoreCharactersFunc()
     {
-        float i = PlayerPrefs.GetFloat("Player1Health");
-        float j = PlayerPrefs.GetFloat("Player1Power");
-        float m = PlayerPrefs.GetFloat("Player1Defense");
-        float z = PlayerPrefs.GetFloat("Player1Stamina");
-        float k = PlayerPrefs.GetFloat("Player1Speed");
+        float Health = PlayerPrefs.GetFloat("Player1Health");
+        float Power = PlayerPrefs.GetFloat("Player1Power");
+        float Defense = PlayerPrefs.GetFloat("Player1Defense");
+        float Stamina = PlayerPrefs.GetFloat("Player1Stamina");
+        float Speed = PlayerPrefs.GetFloat("Player1Speed");
         // The boost is keyed by the fighter's surname followed by "PermanentBoost"; an unset key
         // reads as 0, leaving stats unchanged.
-        int Per = PlayerPrefs.GetInt(PlayerPrefs.GetString("Player1Surname") + "PermanentBoost");
+        int PermanentBoost = PlayerPrefs.GetInt(PlayerPrefs.GetString("Player1Surname") + "PermanentBoost");
         // Boost is a percentage: 80 health with a 25 boost shows as 80 * 125 / 100 = 100.
-        i = i*(100 + Per)/100;
-        j = j * (100 + Per) / 100;
-        m = m * (100 + Per) / 100;
-        z = z * (100 + Per) / 100;
-        k = k * (100 + Per) / 100;
+        Health = Health*(100 + PermanentBoost)/100;
+        Power = Power * (100 + PermanentBoost) / 100;
+        Defense = Defense * (100 + PermanentBoost) / 100;
+        Stamina = Stamina * (100 + PermanentBoost) / 100;
+        Speed = Speed * (100 + PermanentBoost) / 100;
 
         // The displayed total includes the boost, but YourFighter below gets the raw unboosted
         // values.
-        Player1TotalStrengthText.text = (i + j + m + z + k).ToString("0.");
+        Player1TotalStrengthText.text = (Health + Power + Defense + Stamina + Speed).ToString("0.");
 
         Player1CountryTxt.text = PlayerPrefs.GetString("Player1CountryName");
         Player1NameTxt.text = PlayerPrefs.GetString("Player1Name") + " " +
@@ -314,15 +314,15 @@ public class LeaguePlayer : MonoBehaviour
         GetComponent<LeagueScript> ().YourFighter.GetComponent<CareerFighter> ().LongShortF =
             PlayerPrefs.GetFloat ("ShortLength");
 
-        int Det = PlayerPrefs.GetInt("Normals");
+        int DefinitionInt = PlayerPrefs.GetInt("Normals");
         // An unset Normals key reads as 0, which is mapped to 1 so DefinitionInt never receives 0
         // here.
-        if (Det == 0)
+        if (DefinitionInt == 0)
         {
-            Det = 1;
+            DefinitionInt = 1;
         }
         GetComponent<LeagueScript> ().YourFighter.GetComponent<CareerFighter> ().DefinitionInt =
-           Det;
+           DefinitionInt;
 
 
         GetComponent<LeagueScript> ().YourFighter.GetComponent<CareerFighter> ().Name =
@@ -334,18 +334,18 @@ public class LeaguePlayer : MonoBehaviour
         PlayerPrefs.SetString ("LeaguePlayerName",
             PlayerPrefs.GetString ("PlayerSurName") + PlayerPrefs.GetString ("PlayerName")); 
 
-        float i = PlayerPrefs.GetFloat("PlayerHealth");
-        float j = PlayerPrefs.GetFloat("PlayerPower");
-        float m = PlayerPrefs.GetFloat("PlayerDefense");
-        float z = PlayerPrefs.GetFloat("PlayerStamina");
-        float k = PlayerPrefs.GetFloat("PlayerSpeed");
+        float Health = PlayerPrefs.GetFloat("PlayerHealth");
+        float Power = PlayerPrefs.GetFloat("PlayerPower");
+        float Defense = PlayerPrefs.GetFloat("PlayerDefense");
+        float Stamina = PlayerPrefs.GetFloat("PlayerStamina");
+        float Speed = PlayerPrefs.GetFloat("PlayerSpeed");
         Player1CountryTxt.text = PlayerPrefs.GetString("CountryName");
         Player1NameTxt.text = PlayerPrefs.GetString("PlayerName") + " " +
                               PlayerPrefs.GetString("PlayerSurName");
         Player1AgeTxt.text = "Age: " +
                               PlayerPrefs.GetString("PlayerAge");
         // The own fighter's total has no permanent boost applied, unlike StoreCharactersFunc.
-        Player1TotalStrengthText.text = (i + j + m + z + k).ToString("0.");
+        Player1TotalStrengthText.text = (Health + Power + Defense + Stamina + Speed).ToString("0.");
         // 99 is used here and 101 for list fighters, so CreatePlayerFunc can tell the two apart.
         GetComponent<CreatePrefabPlayer>().CreatePlayerFunc(99, true, PlayerPrefs.GetString("PlayerName"));
 

@@ -335,30 +335,30 @@ public class StartScript : MonoBehaviour {
     /// The parameter names must match those in the animator controller; a missing name is only
     /// logged as a warning by Unity and that flag stays unreset.
     /// </summary>
-    private void DisableAnimatorValues(GameObject PlayerGOs)
+    private void DisableAnimatorValues(GameObject PlayerGO)
     {
-        PlayerGOs.GetComponent<Animator>().SetBool("Break", false);
-        PlayerGOs.GetComponent<Animator>().SetBool("ComboBool", false);
-        PlayerGOs.GetComponent<Animator>().SetBool("StepForward", false);
-        PlayerGOs.GetComponent<Animator>().SetBool("StepBackward", false);
-        PlayerGOs.GetComponent<Animator>().SetBool("StepRight", false);
-        PlayerGOs.GetComponent<Animator>().SetBool("StepLeft", false);
-        PlayerGOs.GetComponent<Animator>().SetBool("BlockUp", false);
-        PlayerGOs.GetComponent<Animator>().SetBool("BlockDown", false);
-        PlayerGOs.GetComponent<Animator>().SetInteger("Attack", 0);
-        PlayerGOs.GetComponent<Animator>().SetInteger("AttackInt", 0);
-        PlayerGOs.GetComponent<Animator>().SetBool("BigStepBackward", false);
-        PlayerGOs.GetComponent<Animator>().SetBool("VictoryBool", false);
-        PlayerGOs.GetComponent<Animator>().SetBool("SittingBool", false);
-        PlayerGOs.GetComponent<Animator>().SetBool("StopFightBool", false);
-        PlayerGOs.GetComponent<Animator>().SetBool("PlayerAhead", false);
-        PlayerGOs.GetComponent<Animator>().SetBool("TroubleBool", false);
-        PlayerGOs.GetComponent<Animator>().SetBool("DodgeBool", false);
-        PlayerGOs.GetComponent<Animator>().SetBool("DodgeHookBool", false);
-        PlayerGOs.GetComponent<Animator>().SetBool("DodgeRightHookBool", false);
-        PlayerGOs.GetComponent<Animator>().SetBool("StartFight", false);
+        PlayerGO.GetComponent<Animator>().SetBool("Break", false);
+        PlayerGO.GetComponent<Animator>().SetBool("ComboBool", false);
+        PlayerGO.GetComponent<Animator>().SetBool("StepForward", false);
+        PlayerGO.GetComponent<Animator>().SetBool("StepBackward", false);
+        PlayerGO.GetComponent<Animator>().SetBool("StepRight", false);
+        PlayerGO.GetComponent<Animator>().SetBool("StepLeft", false);
+        PlayerGO.GetComponent<Animator>().SetBool("BlockUp", false);
+        PlayerGO.GetComponent<Animator>().SetBool("BlockDown", false);
+        PlayerGO.GetComponent<Animator>().SetInteger("Attack", 0);
+        PlayerGO.GetComponent<Animator>().SetInteger("AttackInt", 0);
+        PlayerGO.GetComponent<Animator>().SetBool("BigStepBackward", false);
+        PlayerGO.GetComponent<Animator>().SetBool("VictoryBool", false);
+        PlayerGO.GetComponent<Animator>().SetBool("SittingBool", false);
+        PlayerGO.GetComponent<Animator>().SetBool("StopFightBool", false);
+        PlayerGO.GetComponent<Animator>().SetBool("PlayerAhead", false);
+        PlayerGO.GetComponent<Animator>().SetBool("TroubleBool", false);
+        PlayerGO.GetComponent<Animator>().SetBool("DodgeBool", false);
+        PlayerGO.GetComponent<Animator>().SetBool("DodgeHookBool", false);
+        PlayerGO.GetComponent<Animator>().SetBool("DodgeRightHookBool", false);
+        PlayerGO.GetComponent<Animator>().SetBool("StartFight", false);
 
-        PlayerGOs.GetComponent<InputScript>().ResetInputScript();
+        PlayerGO.GetComponent<InputScript>().ResetInputScript();
     }
 
     public void DisableAnimationPlayer1()
