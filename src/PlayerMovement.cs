@@ -403,12 +403,12 @@ public class PlayerMovement : MonoBehaviour
                     Player2TurnBool = false;
                     StopMovement();
                     // Random.Range with ints excludes the upper bound, so this draws 1 to 7999.
-                    float DirBool = Random.Range((int)1, (int)8000);
-                    DirBool = DirBool / 1000;
+                    float DirRan = Random.Range(1, 8000);
+                    DirRan = DirRan / 1000;
                     // Dividing by 1000 and truncating gives 0 to 7. A draw of 1 to 999 gives 0,
                     // which falls to the default case, so the boxers stay still until the next
                     // pick.
-                    int DirInRingx = (int)DirBool;
+                    int DirInRingx = (int)DirRan;
                     switch (DirInRingx)
                     {
                         case 1:
