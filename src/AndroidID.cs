@@ -25,7 +25,7 @@ public class AndroidID : MonoBehaviour {
     private string PlayerPrefsString;
     private string PlayerPrefsValue;
 
-    private string successLogin1;
+    private string PlayerDLPart;
 
     private int counter;
 
@@ -90,8 +90,7 @@ public class AndroidID : MonoBehaviour {
     IEnumerator Register(WWW w) {
         yield return w;
         if (w.error == null) {
-            string vergleich = w.text; 
-            Debug.Log(vergleich);
+            Debug.Log(w.text);
              if (w.isDone) {
                 
                  WWWForm form2 = new WWWForm();
@@ -133,15 +132,15 @@ public class AndroidID : MonoBehaviour {
         }
 
         for (int i = 0; PlayerDLString != null && i < PlayerDLString.Length; i++) {
-            successLogin1 += PlayerDLString[i];
+            PlayerDLPart += PlayerDLString[i];
             if (PlayerDLString[i] == '/') {
                 counter ++;
                 if (counter == 1) {
-                    PlayerPrefsString = successLogin1;
+                    PlayerPrefsString = PlayerDLPart;
                     PlayerPrefsString = PlayerPrefsString.Replace("/", string.Empty);
                 }
                 if (counter == 2) {
-                    PlayerPrefsValue = successLogin1;
+                    PlayerPrefsValue = PlayerDLPart;
                     PlayerPrefsValue = PlayerPrefsValue.Replace("/", string.Empty);
                     PlayerPrefsValue = PlayerPrefsValue.Replace(PlayerPrefsString, string.Empty);
                     int ValueInt;
@@ -151,7 +150,7 @@ public class AndroidID : MonoBehaviour {
                         PlayerPrefs.SetInt(PlayerPrefsString, ValueInt);
                     }
                     counter = 0;
-                    successLogin1 = string.Empty;
+                    PlayerDLPart = string.Empty;
                 }
             }
 

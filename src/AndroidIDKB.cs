@@ -24,7 +24,7 @@ public class AndroidIDKB : MonoBehaviour {
     private string PlayerPrefsString;
     private string PlayerPrefsValue;
 
-    private string successLogin1;
+    private string PlayerDLPart;
 
     private int counter;
 
@@ -87,8 +87,7 @@ public class AndroidIDKB : MonoBehaviour {
     IEnumerator Register(WWW w) {
         yield return w;
         if (w.error == null) {
-            string vergleich = w.text;
-            Debug.Log(vergleich);
+            Debug.Log(w.text);
             if (w.isDone) {
 
                 WWWForm form2 = new WWWForm();
@@ -126,15 +125,15 @@ public class AndroidIDKB : MonoBehaviour {
         }
 
         for (int i = 0; PlayerDLString != null && i < PlayerDLString.Length; i++) {
-            successLogin1 += PlayerDLString[i];
+            PlayerDLPart += PlayerDLString[i];
             if (PlayerDLString[i] == '/') {
                 counter ++;
                 if (counter == 1) {
-                    PlayerPrefsString = successLogin1;
+                    PlayerPrefsString = PlayerDLPart;
                     PlayerPrefsString = PlayerPrefsString.Replace("/", string.Empty);
                 }
                 if (counter == 2) {
-                    PlayerPrefsValue = successLogin1;
+                    PlayerPrefsValue = PlayerDLPart;
                     PlayerPrefsValue = PlayerPrefsValue.Replace("/", string.Empty);
                     PlayerPrefsValue = PlayerPrefsValue.Replace(PlayerPrefsString, string.Empty);
                     int ValueInt;
@@ -144,7 +143,7 @@ public class AndroidIDKB : MonoBehaviour {
                         PlayerPrefs.SetInt(PlayerPrefsString, ValueInt);
                     }
                     counter = 0;
-                    successLogin1 = string.Empty;
+                    PlayerDLPart = string.Empty;
                 }
             }
 
