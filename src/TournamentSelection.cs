@@ -207,8 +207,7 @@ public class TournamentSelection : MonoBehaviour
 		// Destroys the old model before making the new one, so only one fighter stays on player
 		// 1's side.
 		Destroy (CurrentPlayer1GO.gameObject);
-		GameObject PLayer1 =  Instantiate(PlayerPrefabs[StartPlayer1ID].gameObject) as GameObject;
-		CurrentPlayer1GO = PLayer1;
+		CurrentPlayer1GO = Instantiate(PlayerPrefabs[StartPlayer1ID].gameObject) as GameObject;
 		// Applies the same realx scaling as Start. Without it, swapped-in fighters would be sized
 		// differently from the ones placed at start.
 		CurrentPlayer1GO.transform.localScale = CurrentPlayer1GO.transform.localScale/realx*1.25f;
@@ -284,8 +283,7 @@ public class TournamentSelection : MonoBehaviour
 
 
 		Destroy (CurrentPlayer1GO.gameObject);
-		GameObject PLayer1 =  Instantiate(PlayerPrefabs[StartPlayer1ID].gameObject) as GameObject;
-		CurrentPlayer1GO = PLayer1;
+		CurrentPlayer1GO = Instantiate(PlayerPrefabs[StartPlayer1ID].gameObject) as GameObject;
 		CurrentPlayer1GO.transform.localScale = CurrentPlayer1GO.transform.localScale/realx*1.25f;
 		CurrentPlayer1GO.transform.position = Player1Pos.transform.position;
 		CurrentPlayer1GO.GetComponent<Animator>().runtimeAnimatorController = Resources.Load("Player1Selection") as RuntimeAnimatorController;
@@ -353,8 +351,7 @@ public class TournamentSelection : MonoBehaviour
 
 
 		Destroy (CurrentPlayer2GO.gameObject);
-		GameObject PLayer2 =  Instantiate(PlayerPrefabs[StartPlayer2ID].gameObject) as GameObject;
-		CurrentPlayer2GO = PLayer2;
+		CurrentPlayer2GO = Instantiate(PlayerPrefabs[StartPlayer2ID].gameObject) as GameObject;
 		CurrentPlayer2GO.transform.localScale = CurrentPlayer2GO.transform.localScale/realx*1.25f;
 		CurrentPlayer2GO.transform.position = Player2Pos.transform.position;
 		CurrentPlayer2GO.GetComponent<Animator>().runtimeAnimatorController = Resources.Load("Player2Selection") as RuntimeAnimatorController;
@@ -422,8 +419,7 @@ public class TournamentSelection : MonoBehaviour
 
 
 		Destroy (CurrentPlayer2GO.gameObject);
-		GameObject PLayer2 =  Instantiate(PlayerPrefabs[StartPlayer2ID].gameObject) as GameObject;
-		CurrentPlayer2GO = PLayer2;
+		CurrentPlayer2GO = Instantiate(PlayerPrefabs[StartPlayer2ID].gameObject) as GameObject;
 		CurrentPlayer2GO.transform.localScale = CurrentPlayer2GO.transform.localScale/realx*1.25f;
 		CurrentPlayer2GO.transform.position = Player2Pos.transform.position;
 		CurrentPlayer2GO.GetComponent<Animator>().runtimeAnimatorController = Resources.Load("Player2Selection") as RuntimeAnimatorController;

@@ -340,8 +340,7 @@ public class TraingMiniGame : MonoBehaviour
 		}
 		else
 		{
-			int NewInt = AttackListInt [StageInt];
-			TextInfo.text = AttackStrings [NewInt];
+			TextInfo.text = AttackStrings [AttackListInt [StageInt]];
 
 			SliderGameGO.GetComponent<Animator> ().speed = 2+ NextStage;
 		}

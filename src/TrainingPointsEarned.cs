@@ -17,7 +17,7 @@ public class TrainingPointsEarned : MonoBehaviour
 		float training = PlayerPrefs.GetInt ("Training");
 
 		int TrainingCALC = (int)training;
-		TrainingCALC = (int)TrainingCALC - (int)HealthPoints - (int)PowerPoints - (int)StaminaPoints - (int)DefencePoints - (int)SpeedPoints;
+		TrainingCALC = TrainingCALC - (int)HealthPoints - (int)PowerPoints - (int)StaminaPoints - (int)DefencePoints - (int)SpeedPoints;
 
 		TrainingPointsText.text = TrainingCALC.ToString ();
 	}
@@ -35,7 +35,7 @@ public class TrainingPointsEarned : MonoBehaviour
 		float training = PlayerPrefs.GetInt ("Training");
 
 		int TrainingCALC = (int)training;
-		TrainingCALC = (int)TrainingCALC - (int)HealthPoints - (int)PowerPoints - (int)StaminaPoints - (int)DefencePoints - (int)SpeedPoints;
+		TrainingCALC = TrainingCALC - (int)HealthPoints - (int)PowerPoints - (int)StaminaPoints - (int)DefencePoints - (int)SpeedPoints;
 
 		TrainingPointsText.text = TrainingCALC.ToString ();
 	}

@@ -105,8 +105,7 @@ public class TrainingScript : MonoBehaviour {
 			{
 				PunchingBagImage.color = Color.gray;
 			}
-			int TrainingSparring2 = PlayerPrefs.GetInt("TrainingSparring");
-			if(TrainingSparring2 == 1)
+			if(PlayerPrefs.GetInt("TrainingSparring") == 1)
 			{
 				SparringMatchImage.color = Color.gray;
 			}

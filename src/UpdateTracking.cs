@@ -83,8 +83,7 @@ public class UpdateTracking : MonoBehaviour {
         // next time this object wakes.
         if (w.error == null)
         {
-            string vergleich = w.text;
-            Debug.Log(vergleich);
+            Debug.Log(w.text);
 
             if (w.isDone)
             {
