@@ -1,4 +1,4 @@
-// The start: the host's part for a quick fight against the AI, as the engine would play it. It
+// The example: the host's part for a quick fight against the AI, as the engine would play it. It
 // builds the fight scene with the game's classes and the values a scene holds, advances frames,
 // plays player 1 through KeyInputScript and the buttons a player clicks, fires the punch clips'
 // animation events and the hands' contacts, and prints what happens. No game logic of its own.
@@ -184,8 +184,8 @@ static class Program
 
         public void Tick()
         {
-            int a = anim.GetInteger("Attack");
-            if (a != 0 && (t < 0 || a != code)) Begin(a);
+            int attack = anim.GetInteger("Attack");
+            if (attack != 0 && (t < 0 || attack != code)) Begin(attack);
             if (dodge >= 0 && (dodge += Time.deltaTime) > 0.6f) { dodge = -1; me.SendMessage(dodgeBool == "DodgeBool" ? "CancleDodge" : dodgeBool == "DodgeHookBool" ? "CancleHooksDodge" : "CancleHooksRightDodge"); }
             if (t < 0) return;
             float before = t;
@@ -217,15 +217,15 @@ static class Program
             if (t >= 0.5f) { t = -1; me.SendMessage("CancleAttack"); if (anim.GetInteger("Attack") == 0) anim.Play("NoAttack", 3); }
         }
 
-        void Begin(int a)
+        void Begin(int attack)
         {
-            code = a; t = 0;
+            code = attack; t = 0;
             hits = me.GetComponent<InputScript>().TotalHits;
             blocks = me.GetComponent<InputScript>().TotalBlocks;
             anim.Play("Punch", 3);
         }
 
-        public void Dodged(string b) { if (dodge < 0) { dodgeBool = b; dodge = 0; } }
+        public void Dodged(string boolName) { if (dodge < 0) { dodgeBool = boolName; dodge = 0; } }
     }
 
     static Clip clipOf(GameObject f) => f == p1 ? clip1 : clip2;

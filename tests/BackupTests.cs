@@ -10,8 +10,9 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 18 and 19 against the server stand-in (stubs/Server), started on a free loopback
-/// port with the README's command before these tests and stopped after them.</summary>
+/// <summary>The online backup and the usage counters against the server stand-in (stubs/Server),
+/// started on a free loopback port with the README's command before these tests and stopped after
+/// them.</summary>
 public class BackupTests : EngineTestBase, IClassFixture<BackupTests.Server>
 {
     static readonly string Data = Path.Combine(Path.GetTempPath(), "boxing-server-" + Environment.ProcessId + ".json");
@@ -26,7 +27,7 @@ public class BackupTests : EngineTestBase, IClassFixture<BackupTests.Server>
     }
 
     [Theory, InlineData(false), InlineData(true)]
-    public void Job18_FirstStartRestoresTheBackupLaterStartUpdatesIt(bool kb)
+    public void FirstStartRestoresTheBackupLaterStartUpdatesIt(bool kb)
     {
         string v = kb ? "KB" : "";
         Post("Insert" + v, "Gold/70/Perks/3/Hidden/9/");  // this device's backup from an earlier install
@@ -82,7 +83,7 @@ public class BackupTests : EngineTestBase, IClassFixture<BackupTests.Server>
     }
 
     [Fact]
-    public void Job19_TapsAreUploadedAddedToTheTotalsAndCleared()
+    public void TapsAreUploadedAddedToTheTotalsAndCleared()
     {
         Tap("QuickFight", 2);
         Tap("Store", 1);

@@ -140,7 +140,7 @@ public class LadderTests : EngineTestBase
     // The opponent the saved index names for the stage.
     string Next(int stage) => TierList(stage)[PlayerPrefs.GetInt("StandUpChallangeStage" + stage)].name;
 
-    // Job 7: a ladder fight: each bout's opponent knocked out (a head hit as InputScript lands it,
+    // A ladder fight: each bout's opponent knocked out (a head hit as InputScript lands it,
     // KOText's count to its end, HealthScript's KO into ChallangerWinner) brings the next opponent,
     // dressed, with its stats and fresh life, walked in again until the bell: into the third stage.
     [Fact]

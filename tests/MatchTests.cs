@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The fight scene (jobs 1-3) and the rules of a fight: blocks, energy, the attack queue,
+/// <summary>The fight scene and the rules of a fight: blocks, energy, the attack queue,
 /// knockdowns and the KO.</summary>
 public class MatchTests : EngineTestBase
 {
@@ -330,8 +330,8 @@ public class MatchTests : EngineTestBase
     public void NoPunchWhileTheBoxersStandTooFarApart()
     {
         Fight();
-        var gap = (p2.transform.position - p1.transform.position).normalized;
-        p2.transform.position = p1.transform.position + gap * (logic.GetComponent<PlayerMovement>().distance + 0.5f);
+        var direction = (p2.transform.position - p1.transform.position).normalized;
+        p2.transform.position = p1.transform.position + direction * (logic.GetComponent<PlayerMovement>().distance + 0.5f);
         Frames(1);
         i1.LeftJab();
         Assert.Equal(0, p1.GetComponent<Animator>().GetInteger("Attack"));

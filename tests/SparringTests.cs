@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 14: the sparring drill in the Training scene (scenes in TrainingTests.cs).</summary>
+/// <summary>The sparring drill in the Training scene (scenes in TrainingTests.cs).</summary>
 public partial class TrainingTests
 {
     /// <summary>The Training scene with the ring's fighters; the user picks sparring and starts it.</summary>

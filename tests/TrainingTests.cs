@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 13: the training menu and the punching-bag drill; the scenes shared with the
+/// <summary>The training menu and the punching-bag drill; the scenes shared with the
 /// sparring and tutorial tests (SparringTests.cs, TutorialTests.cs).</summary>
 public partial class TrainingTests : EngineTestBase
 {

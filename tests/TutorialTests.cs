@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 15: the tutorial (fighters built in TrainingTests.cs).</summary>
+/// <summary>The tutorial (fighters built in TrainingTests.cs).</summary>
 public partial class TrainingTests
 {
     TutorialScript tu; TouchTutorial tt; RoundPracitceTimer rp;
